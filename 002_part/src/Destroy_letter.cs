@@ -1,0 +1,20 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Destroy_letter : MonoBehaviour
+{
+	public void Start()
+	{
+		// The object removes itself as soon as it becomes active.
+		UnityEngine.Object.Destroy((UnityEngine.Object) gameObject);
+	}
+
+	public void Update()
+	{
+	}
+
+	public new void Main()
+	{
+	}
+}
