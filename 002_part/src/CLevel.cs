@@ -569,7 +569,7 @@ public class CLevel : MonoBehaviour
 				Destroy(GameObject.Find("Mouse Gestures"));
 				// These statics are read by the next scenes. They must be set before LoadLevel,
 				// because the intro scene starts with whatever values they hold.
-				ScriptGUI.NameScene				= "scene3DRacing_Dalnelia";
+				ScriptGUI.NameScene				= "scene3DRacing_1";
 				CARIntroSequence.pathCharacter  = "RGresources/Characters/Dalnelia_Scooter/Dalnelia_Waving";
 				CARIntroSequence.pathMaterialShadow			=	"RGresources/Materials/shadow/shadow_dalnelia";
 				CARIntroSequence.pathSoundIntro 			=	"RGresources/Audios/dalmeza/Dalnelia/kRR_Hi";
@@ -578,7 +578,7 @@ public class CLevel : MonoBehaviour
 				
 				// The intro sequence is loaded first. GUILoading.levelToLoad names the scene the
 				// flow continues to afterwards.
-				GUILoading.levelToLoad 			= "scene3DARIntroSequence";
+				GUILoading.levelToLoad 			= "scene3DRacing_1";
 				Application.LoadLevel("scene3DARIntroSequence");
 				destroy();
 				return true;
@@ -590,11 +590,11 @@ public class CLevel : MonoBehaviour
 				clsStoryText.PlayVoiceButtonEffect();
 				Destroy(GameObject.Find("Mouse Gestures"));
 				
-				ScriptGUI.NameScene				= "scene3DRacing_Dalnelia";
+				ScriptGUI.NameScene				= "scene3DRacing_1";
 				CARIntroSequence.pathCharacter  = "RGresources/Characters/Dalnelia_Scooter/Dalnelia_Waving";
 				CARIntroSequence.pathMaterialShadow			=	"RGresources/Materials/shadow/shadow_dalnelia";
 				CARIntroSequence.pathSoundIntro 			=	"RGresources/Audios/dalmeza/Dalnelia/kRR_Hi";
-				GUILoading.levelToLoad 			= "scene3DRacing_Dalnelia";
+				GUILoading.levelToLoad 			= "scene3DRacing_1";
 				
 				CARIntroSequence.path_image_particle		=	"RGresources/Images/effect/dalnelia";
 				
@@ -612,14 +612,14 @@ public class CLevel : MonoBehaviour
 					{
 						intIndex	=	-1;
 						clsStoryText.PlayVoiceButtonEffect();
-						ScriptGUI.NameScene				= "scene3DRacing_Mango";
+						ScriptGUI.NameScene				= "scene3DRacing_2";
 						CARIntroSequence.pathCharacter  = "RGresources/Characters/Mango_RR/Mango_Waving";
 						CARIntroSequence.pathMaterialShadow			=	"RGresources/Materials/shadow/shadow_mango";
 						CARIntroSequence.pathSoundIntro 			=	"RGresources/Audios/dalmeza/Mango/mRR_Hi";
 						
 						CARIntroSequence.path_image_particle		=	"RGresources/Images/effect/mango";
 						
-						GUILoading.levelToLoad 			= "scene3DRacing_Mango";
+						GUILoading.levelToLoad 			= "scene3DRacing_2";
 						Application.LoadLevel("scene3DARIntroSequence");
 						destroy();
 						return true;
@@ -629,11 +629,11 @@ public class CLevel : MonoBehaviour
 					{
 						intIndex	=	-1;
 						clsStoryText.PlayVoiceButtonEffect();
-						ScriptGUI.NameScene				= "scene3DRacing_Mango";
+						ScriptGUI.NameScene				= "scene3DRacing_2";
 						CARIntroSequence.pathCharacter  = "RGresources/Characters/Mango_RR/Mango_Waving";
 						CARIntroSequence.pathMaterialShadow			=	"RGresources/Materials/shadow/shadow_mango";
 						CARIntroSequence.pathSoundIntro 			=	"RGresources/Audios/dalmeza/Mango/mRR_Hi";
-						GUILoading.levelToLoad 			= "scene3DRacing_Mango";
+						GUILoading.levelToLoad 			= "scene3DRacing_2";
 						
 						CARIntroSequence.path_image_particle		=	"RGresources/Images/effect/mango";
 						
@@ -650,11 +650,11 @@ public class CLevel : MonoBehaviour
 						intIndex	=	-1;
 						clsStoryText.PlayVoiceButtonEffect();
 						Destroy(GameObject.Find("Mouse Gestures"));
-						ScriptGUI.NameScene				= "scene3DRacing_RedRosey";
+						ScriptGUI.NameScene				= "scene3DRacing_3";
 						CARIntroSequence.pathCharacter  = "RGresources/Characters/RedRosey_Sledge/RedRosey_Waving";
 						CARIntroSequence.pathMaterialShadow			=	"RGresources/Materials/shadow/shadow_redrosie";
 						CARIntroSequence.pathSoundIntro 			=	"RGresources/Audios/dalmeza/Red Rosey/rrRR_Hi";
-						GUILoading.levelToLoad 			= "scene3DRacing_RedRosey";
+						GUILoading.levelToLoad 			= "scene3DRacing_3";
 						
 						CARIntroSequence.path_image_particle		=	"RGresources/Images/effect/redrosie";
 						
@@ -667,11 +667,11 @@ public class CLevel : MonoBehaviour
 					{
 						intIndex	=	-1;
 						clsStoryText.PlayVoiceButtonEffect();
-						ScriptGUI.NameScene				= "scene3DRacing_RedRosey";
+						ScriptGUI.NameScene				= "scene3DRacing_3";
 						CARIntroSequence.pathCharacter  = "RGresources/Characters/RedRosey_Sledge/RedRosey_Waving";
 						CARIntroSequence.pathMaterialShadow			=	"RGresources/Materials/shadow/shadow_redrosie";
 						CARIntroSequence.pathSoundIntro 			=	"RGresources/Audios/dalmeza/Red Rosey/rrRR_Hi";
-						GUILoading.levelToLoad 			= "scene3DRacing_RedRosey";
+						GUILoading.levelToLoad 			= "scene3DRacing_3";
 						
 						CARIntroSequence.path_image_particle		=	"RGresources/Images/effect/redrosie";
 						
@@ -688,11 +688,11 @@ public class CLevel : MonoBehaviour
 					{
 						intIndex	=	-1;
 						clsStoryText.PlayVoiceButtonEffect();
-						ScriptGUI.NameScene				= "scene3DRacing_Violetta";
+						ScriptGUI.NameScene				= "scene3DRacing_4";
 						CARIntroSequence.pathCharacter  = "RGresources/Characters/Violetta_Scooter/Violetta_Waving";
 						CARIntroSequence.pathMaterialShadow			=	"RGresources/Materials/shadow/shadow_violetta";
 						CARIntroSequence.pathSoundIntro 			=	"RGresources/Audios/dalmeza/Violetta/vRR_Hi";
-						GUILoading.levelToLoad			= "scene3DRacing_Violetta";
+						GUILoading.levelToLoad			= "scene3DRacing_4";
 						
 						CARIntroSequence.path_image_particle		=	"RGresources/Images/effect/violetta";
 						
@@ -705,14 +705,14 @@ public class CLevel : MonoBehaviour
 					{
 						intIndex	=	-1;
 						clsStoryText.PlayVoiceButtonEffect();
-						ScriptGUI.NameScene				= "scene3DRacing_Violetta";
+						ScriptGUI.NameScene				= "scene3DRacing_4";
 						CARIntroSequence.pathCharacter  = "RGresources/Characters/Violetta_Scooter/Violetta_Waving";
 						CARIntroSequence.pathMaterialShadow			=	"RGresources/Materials/shadow/shadow_violetta";
 						CARIntroSequence.pathSoundIntro 			=	"RGresources/Audios/dalmeza/Violetta/vRR_Hi";
 						
 						CARIntroSequence.path_image_particle		=	"RGresources/Images/effect/violetta";
 						
-						GUILoading.levelToLoad			= "scene3DRacing_Violetta";
+						GUILoading.levelToLoad			= "scene3DRacing_4";
 						Application.LoadLevel("scene3DARIntroSequence");
 						destroy();
 						return true;
@@ -725,14 +725,14 @@ public class CLevel : MonoBehaviour
 						intIndex == BT_YAHOOEY)
 					{
 						clsStoryText.PlayVoiceButtonEffect();
-						ScriptGUI.NameScene				= "scene3DRacing_Yahooey";
+						ScriptGUI.NameScene				= "scene3DRacing_5";
 						CARIntroSequence.pathCharacter  = "RGresources/Characters/Yahooey_RR/Yahooey_Waving";
 						CARIntroSequence.pathMaterialShadow			=	"RGresources/Materials/shadow/shadow_yahooey";
 						CARIntroSequence.pathSoundIntro 			=	"RGresources/Audios/dalmeza/Yahooey/yRR_Hi";
 						
 						CARIntroSequence.path_image_particle		=	"RGresources/Images/effect/yahooey";
 						
-						GUILoading.levelToLoad			= "scene3DRacing_Yahooey";
+						GUILoading.levelToLoad			= "scene3DRacing_5";
 						Application.LoadLevel("scene3DARIntroSequence");
 						destroy();
 						return true;
@@ -742,14 +742,14 @@ public class CLevel : MonoBehaviour
 					{
 						intIndex	=	-1;
 						clsStoryText.PlayVoiceButtonEffect();
-						ScriptGUI.NameScene				= "scene3DRacing_Yahooey";
+						ScriptGUI.NameScene				= "scene3DRacing_5";
 						CARIntroSequence.pathCharacter  = "RGresources/Characters/Yahooey_RR/Yahooey_Waving";
 						CARIntroSequence.pathMaterialShadow			=	"RGresources/Materials/shadow/shadow_yahooey";
 						CARIntroSequence.pathSoundIntro 			=	"RGresources/Audios/dalmeza/Yahooey/yRR_Hi";
 						
 						CARIntroSequence.path_image_particle		=	"RGresources/Images/effect/yahooey";
 						
-						GUILoading.levelToLoad			= "scene3DRacing_Yahooey";
+						GUILoading.levelToLoad			= "scene3DRacing_5";
 						Application.LoadLevel("scene3DARIntroSequence");
 						destroy();
 						return true;
@@ -763,12 +763,12 @@ public class CLevel : MonoBehaviour
 					{
 						intIndex	=	BT_KABLUEY;
 						clsStoryText.PlayVoiceButtonEffect();
-						ScriptGUI.NameScene				= "scene3DRacing_KaBluey";	
+						ScriptGUI.NameScene				= "scene3DRacing_6";	
 						CARIntroSequence.pathCharacter  = "RGresources/Characters/KaBluey_RR/KaBluey_Waving";
 						CARIntroSequence.pathMaterialShadow			=	"RGresources/Materials/shadow/shadow_kabluey";
 						CARIntroSequence.pathSoundIntro 			=	"RGresources/Audios/dalmeza/KaBluey/kRR_Hi";
 						
-						GUILoading.levelToLoad			= "scene3DRacing_KaBluey";
+						GUILoading.levelToLoad			= "scene3DRacing_6";
 						CARIntroSequence.path_image_particle		=	"RGresources/Images/effect/kabluey";
 						Application.LoadLevel("scene3DARIntroSequence");
 						destroy();
@@ -780,11 +780,11 @@ public class CLevel : MonoBehaviour
 						intIndex	=	-1;
 						clsStoryText.PlayVoiceButtonEffect();
 
-						ScriptGUI.NameScene				= "scene3DRacing_KaBluey";
+						ScriptGUI.NameScene				= "scene3DRacing_6";
 						CARIntroSequence.pathCharacter  = "RGresources/Characters/KaBluey_RR/KaBluey_Waving";
 						CARIntroSequence.pathMaterialShadow			=	"RGresources/Materials/shadow/shadow_kabluey";
 						CARIntroSequence.pathSoundIntro 			=	"RGresources/Audios/dalmeza/KaBluey/kRR_Hi";
-						GUILoading.levelToLoad			= "scene3DRacing_KaBluey";
+						GUILoading.levelToLoad			= "scene3DRacing_6";
 						
 						CARIntroSequence.path_image_particle		=	"RGresources/Images/effect/kabluey";
 						

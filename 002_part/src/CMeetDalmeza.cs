@@ -1515,12 +1515,12 @@ public class CMeetDalmeza : MonoBehaviour {
                                 intChoose = -1;
                                 clsStoryText.PlayVoiceButtonEffect();
 
-                                ScriptGUI.NameScene = "scene3DRacing_RedRosey";
+                                ScriptGUI.NameScene = "scene3DRacing_3";
                                 CARIntroSequence.pathCharacter = "RGresources/Characters/RedRosey_Sledge/RedRosey_Waving";
                                 CARIntroSequence.pathMaterialShadow = "RGresources/Materials/shadow/shadow_redrosie";
                                 CARIntroSequence.pathSoundIntro = "RGresources/Audios/dalmeza/Red Rosey/rrRR_Hi";
 
-                                GUILoading.levelToLoad = "scene3DRacing_RedRosey";
+                                GUILoading.levelToLoad = "scene3DRacing_3";
                                 CARIntroSequence.path_image_particle = "RGresources/Images/effect/redrosie";
 
                                 Application.LoadLevel("scene3DARIntroSequence");
@@ -1534,12 +1534,12 @@ public class CMeetDalmeza : MonoBehaviour {
                             if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
                                 intChoose = -1;
                                 clsStoryText.PlayVoiceButtonEffect();
-                                ScriptGUI.NameScene = "scene3DRacing_Mango";
+                                ScriptGUI.NameScene = "scene3DRacing_2";
                                 CARIntroSequence.pathCharacter = "RGresources/Characters/Mango_RR/Mango_Waving";
                                 CARIntroSequence.pathMaterialShadow = "RGresources/Materials/shadow/shadow_mango";
                                 CARIntroSequence.pathSoundIntro = "RGresources/Audios/dalmeza/Mango/mRR_Hi";
 
-                                GUILoading.levelToLoad = "scene3DRacing_Mango";
+                                GUILoading.levelToLoad = "scene3DRacing_2";
                                 CARIntroSequence.path_image_particle = "RGresources/Images/effect/mango";
 
                                 Application.LoadLevel("scene3DARIntroSequence");
@@ -1553,13 +1553,13 @@ public class CMeetDalmeza : MonoBehaviour {
                             if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
                                 intChoose = -1;
                                 clsStoryText.PlayVoiceButtonEffect();
-                                ScriptGUI.NameScene = "scene3DRacing_Yahooey";
+                                ScriptGUI.NameScene = "scene3DRacing_5";
                                 CARIntroSequence.pathCharacter = "RGresources/Characters/Yahooey_RR/Yahooey_Waving";
                                 CARIntroSequence.pathMaterialShadow = "RGresources/Materials/shadow/shadow_yahooey";
                                 CARIntroSequence.pathSoundIntro = "RGresources/Audios/dalmeza/Yahooey/yRR_Hi 1";
 
                                 CARIntroSequence.path_image_particle = "RGresources/Images/effect/yahooey";
-                                GUILoading.levelToLoad = "scene3DRacing_Yahooey";
+                                GUILoading.levelToLoad = "scene3DRacing_5";
                                 Application.LoadLevel("scene3DARIntroSequence");
                                 destroy();
                                 return true;
@@ -1570,15 +1570,13 @@ public class CMeetDalmeza : MonoBehaviour {
                         if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
                             intChoose = -1;
                             clsStoryText.PlayVoiceButtonEffect();
-                            ScriptGUI.NameScene = "scene3DRacing_Dalnelia";
+                            ScriptGUI.NameScene = "scene3DRacing_1";
                             CARIntroSequence.pathCharacter = "RGresources/Characters/Dalnelia_Scooter/Dalnelia_Waving";
                             CARIntroSequence.pathMaterialShadow = "RGresources/Materials/shadow/shadow_dalnelia";
                             CARIntroSequence.pathSoundIntro = "RGresources/Audios/dalmeza/Dalnelia/kRR_Hi Alt";
 
                             CARIntroSequence.path_image_particle = "RGresources/Images/effect/dalnelia";
-                            // For Dalnelia, levelToLoad is the intro scene itself, not a racing
-                            // scene as for the other characters.
-                            GUILoading.levelToLoad = "scene3DARIntroSequence";
+                            GUILoading.levelToLoad = "scene3DRacing_1";
                             Application.LoadLevel("scene3DARIntroSequence");
                             destroy();
                             return true;
@@ -1590,12 +1588,12 @@ public class CMeetDalmeza : MonoBehaviour {
                             if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
                                 intChoose = -1;
                                 clsStoryText.PlayVoiceButtonEffect();
-                                ScriptGUI.NameScene = "scene3DRacing_KaBluey";
+                                ScriptGUI.NameScene = "scene3DRacing_6";
                                 CARIntroSequence.pathCharacter = "RGresources/Characters/KaBluey_RR/KaBluey_Waving";
                                 CARIntroSequence.pathMaterialShadow = "RGresources/Materials/shadow/shadow_kabluey";
                                 CARIntroSequence.pathSoundIntro = "RGresources/Audios/dalmeza/KaBluey/kRR_Hi";
 
-                                GUILoading.levelToLoad = "scene3DRacing_KaBluey";
+                                GUILoading.levelToLoad = "scene3DRacing_6";
                                 CARIntroSequence.path_image_particle = "RGresources/Images/effect/kabluey";
 
                                 Application.LoadLevel("scene3DARIntroSequence");

@@ -129,20 +129,20 @@ public class CRGLose : MonoBehaviour
 	
 	public virtual void  OnEnable()
 	{
-		FingerGestures.OnFingerDown += (fingerIndex, fingerPos) => FingerGestures_OnFingerDown(fingerIndex, fingerPos);
-		FingerGestures.OnFingerUp += (fingerIndex, fingerPos, timeHeldDown) => FingerGestures_OnFingerUp(fingerIndex, fingerPos, timeHeldDown);
-		FingerGestures.OnFingerStationary += (fingerIndex, fingerPos, elapsedTime) => OnMoveCallback(fingerIndex, fingerPos);
-		FingerGestures.OnFingerMove += (fingerIndex, fingerPos) => FingerGestures_OnFingerMove(fingerIndex, fingerPos);
-		FingerGestures.OnFingerDragMove += (fingerIndex, fingerPos, delta) => OnMoveCallback(fingerIndex, fingerPos);
+		FingerGestures.OnFingerDown += FingerGestures_OnFingerDown;
+		FingerGestures.OnFingerUp += FingerGestures_OnFingerUp;
+		FingerGestures.OnFingerStationary += OnMoveCallback;
+		FingerGestures.OnFingerMove += FingerGestures_OnFingerMove;
+		FingerGestures.OnFingerDragMove += OnMoveCallback;
 	}
 	
 	public virtual void  OnDisable()
 	{
-		FingerGestures.OnFingerDown -= (fingerIndex, fingerPos) => FingerGestures_OnFingerDown(fingerIndex, fingerPos);
-		FingerGestures.OnFingerUp -= (fingerIndex, fingerPos, timeHeldDown) => FingerGestures_OnFingerUp(fingerIndex, fingerPos, timeHeldDown);
-		FingerGestures.OnFingerStationary -= (fingerIndex, fingerPos, elapsedTime) => OnMoveCallback(fingerIndex, fingerPos);
-		FingerGestures.OnFingerMove -= (fingerIndex, fingerPos) => FingerGestures_OnFingerMove(fingerIndex, fingerPos);
-		FingerGestures.OnFingerDragMove -= (fingerIndex, fingerPos, delta) => OnMoveCallback(fingerIndex, fingerPos);
+		FingerGestures.OnFingerDown -= FingerGestures_OnFingerDown;
+		FingerGestures.OnFingerUp -= FingerGestures_OnFingerUp;
+		FingerGestures.OnFingerStationary -= OnMoveCallback;
+		FingerGestures.OnFingerMove -= FingerGestures_OnFingerMove;
+		FingerGestures.OnFingerDragMove -= OnMoveCallback;
 	}
 	
 	/// <summary>
@@ -232,7 +232,7 @@ public class CRGLose : MonoBehaviour
 			{
 				intIndex = (int) (-1);
 				UnityEngine.Object.Destroy(GameObject.Find("Mouse Gestures"));
-				Application.LoadLevel("scene3DRGCharacter");
+				Application.LoadLevel("scene3DLevel");
 				result = true;
 			}
 			else if (new Rect((Screen.width - DDetect.X_COOR(btnBackHomeOver.width)) / 2, (Screen.height / 2) + ((5 * DDetect.X_COOR(btnBackHomeOver.height)) / 2), DDetect.X_COOR(btnBackHomeOver.width), DDetect.X_COOR(btnBackHomeOver.height)).Contains(vector2MoveOver) && intIndex == BT_HOME)

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Win screen: loads the clapping and next characters named in the scene XML, fades in the continue
-/// button and goes to character creation when it is pressed.
+/// button and goes to the character select when it is pressed.
 /// </summary>
 [System.Serializable]
 public class CRGWin : MonoBehaviour
@@ -240,9 +240,9 @@ public class CRGWin : MonoBehaviour
 								{
 									intIndex = -1;
 									
-									// Load new scene create character
+									// Load the character select
 									Object.Destroy(GameObject.Find("Mouse Gestures"));
-									Application.LoadLevel ("scene3DRGCharacter");
+									Application.LoadLevel ("scene3DLevel");
 									return true;
 								}
 							}

@@ -66,6 +66,24 @@ public class ClsRating : MonoBehaviour
 		
 	}
 
+	public void OnEnable()
+	{
+		FingerGestures.OnFingerDown += FingerGestures_OnFingerDown;
+		FingerGestures.OnFingerUp += FingerGestures_OnFingerUp;
+		FingerGestures.OnFingerStationary += OnMoveCallback;
+		FingerGestures.OnFingerMove += FingerGestures_OnFingerMove;
+		FingerGestures.OnFingerDragMove += OnMoveCallback;
+	}
+
+	public void OnDisable()
+	{
+		FingerGestures.OnFingerDown -= FingerGestures_OnFingerDown;
+		FingerGestures.OnFingerUp -= FingerGestures_OnFingerUp;
+		FingerGestures.OnFingerStationary -= OnMoveCallback;
+		FingerGestures.OnFingerMove -= FingerGestures_OnFingerMove;
+		FingerGestures.OnFingerDragMove -= OnMoveCallback;
+	}
+
 	public void showRating()
 	{
 		

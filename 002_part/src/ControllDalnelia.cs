@@ -91,7 +91,7 @@ public class ControllDalnelia : MonoBehaviour
 	//share logic
 	FunctionGameLogic script_logic;
 	
-	readXML script_readXML;
+	dc script_readXML;
 	
 	Transform 	old_letter ;
 	
@@ -170,7 +170,7 @@ public class ControllDalnelia : MonoBehaviour
 		
 		script_ScriptGUI = (ScriptGUI)mainGUI.GetComponent("ScriptGUI");
 		script_logic = (FunctionGameLogic)gameObject.GetComponent("FunctionGameLogic");
-		script_readXML = (readXML)gameObject.GetComponent("readXML");
+		script_readXML = (dc)gameObject.GetComponent("dc");
 		
 	 	script_show_letter = (show_letter)gameObject.GetComponent("show_letter");
 		

@@ -278,7 +278,7 @@ public class ScriptGUI : MonoBehaviour
 		if (status_)
 		{
 			NameScene = Application.loadedLevelName;
-			Application.LoadLevel("scene3DWinDemo");
+			Application.LoadLevel("scene3DRGWin");
 		}
 		else
 		{

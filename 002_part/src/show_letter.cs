@@ -109,7 +109,7 @@ public class show_letter : MonoBehaviour
 	
 	private GetLetter script_getLetters;
 	
-	private readXML script_readXML;
+	private dc script_readXML;
 	
 	private ControllDalnelia script_controllDalnelia;
 	
@@ -243,7 +243,7 @@ public class show_letter : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator GO_() {
 		
-		script_readXML = (readXML)(gameObject.GetComponent("readXML"));
+		script_readXML = (dc)(gameObject.GetComponent("dc"));
 		GroupLetters = new UnityScript.Lang.Array();
 		
 		float time_audio = audio_start.length - 1;

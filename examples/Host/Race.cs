@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public static class Race
+{
+	public static void Build() { }
+}
