@@ -552,10 +552,11 @@ public class CLevel : MonoBehaviour
 			{
 				intIndex	=	-1;
 				// Order matters here. The voice effect plays, the level change is queued, and only
-				// then are references cleared. The Dalnelia checks below still run in this call.
+				// then are references cleared, so the checks below must not run on them.
 				clsStoryText.PlayVoiceButtonEffect();
 				Application.LoadLevel("scene3DHomeScreen");
 				destroy();
+				return true;
 			}
 		
 		

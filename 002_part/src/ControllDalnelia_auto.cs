@@ -19,6 +19,7 @@ public class ControllDalnelia_auto : MonoBehaviour
 	int iCount = 1;
 	float time_;
 	float offset_x;
+	float offset_y;
 	float target_x;
 	bool start_;
 	
@@ -32,6 +33,7 @@ public class ControllDalnelia_auto : MonoBehaviour
 		}
 		offset_x = Vector3.Dot(transform.position - vArrTra[0].position, vArrTra[0].right);
 		target_x = offset_x;
+		offset_y = Vector3.Dot(transform.position - vArrTra[0].position, vArrTra[0].up);
 	}
 	
 	public virtual void startAnimation ()
@@ -69,7 +71,7 @@ public class ControllDalnelia_auto : MonoBehaviour
 			return;
 		}
 		offset_x = Mathf.Lerp(offset_x, target_x, Time.deltaTime * 2);
-		transform.position = vStart + vA * time_ + vArrTra[iCount - 1].right * offset_x;
+		transform.position = vStart + vA * time_ + vArrTra[iCount - 1].right * offset_x + vArrTra[iCount - 1].up * offset_y;
 		transform.rotation = Quaternion.LookRotation(vA, vArrTra[iCount - 1].up);
 	}
 }

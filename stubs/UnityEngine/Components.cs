@@ -109,6 +109,9 @@ namespace UnityEngine
 			hit = default(RaycastHit);
 			Vector3 o = Unit(ray.origin);
 			Vector3 d = Unit(ray.origin + ray.direction) - o;
+			// As in Unity, a ray that starts inside a collider does not detect it.
+			if (Math.Abs(o.x) <= 0.5f && Math.Abs(o.y) <= 0.5f && Math.Abs(o.z) <= 0.5f)
+				return false;
 			float near = 0, far = distance;
 			for (int i = 0; i < 3; i++) {
 				float oi = i == 0 ? o.x : i == 1 ? o.y : o.z, di = i == 0 ? d.x : i == 1 ? d.y : d.z;
@@ -181,6 +184,7 @@ namespace UnityEngine
 	{
 		public Vector3 velocity = Vector3.zero;
 		public float mass = 1f;
+		public float drag;
 		public RigidbodyConstraints constraints;
 		public bool freezeRotation;
 
@@ -196,6 +200,7 @@ namespace UnityEngine
 			if ((constraints & RigidbodyConstraints.FreezePositionY) != 0) velocity.y = 0;
 			if ((constraints & RigidbodyConstraints.FreezePositionZ) != 0) velocity.z = 0;
 			transform.position += velocity * Time.deltaTime;
+			velocity *= Math.Max(0, 1 - drag * Time.deltaTime);
 		}
 	}
 
