@@ -203,6 +203,7 @@ namespace UnityEngine
 		internal string methodName;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal float resumeAt = -1;
+		internal int ranAt = -1;
 		internal Coroutine waitFor;
 		internal bool done;
 	}

@@ -38,13 +38,7 @@ namespace UnityEngine.StandIn
 		/// <summary>Drops every object, scene, pending call and record, and rewinds the clock.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject g in objects.ToArray())
-				Remove(g);
-			objects.Clear();
-			coroutines.Clear();
-			invokes.Clear();
-			destroyQueue.Clear();
-			contacts.Clear();
+			Unload();
 			scenes.Clear();
 			Draws = new List<DrawCall>();
 			Sounds.Clear();
@@ -255,7 +249,8 @@ namespace UnityEngine.StandIn
 
 		internal static void RequestLoad(string name) { pendingLevel = name; }
 
-		static void Load(string name)
+		/// <summary>Destroys the scene's objects and drops its pending calls.</summary>
+		static void Unload()
 		{
 			foreach (GameObject g in objects.Where(g => g.transform.parent == null).ToList())
 				Remove(g);
@@ -264,6 +259,11 @@ namespace UnityEngine.StandIn
 			invokes.Clear();
 			destroyQueue.Clear();
 			contacts.Clear();
+		}
+
+		static void Load(string name)
+		{
+			Unload();
 			Application.loadedLevelName = name;
 			Loaded.Add(name);
 			Action builder;
@@ -478,8 +478,6 @@ namespace UnityEngine.StandIn
 					c.done = true;
 		}
 
-		static readonly Dictionary<Coroutine, int> ranAt = new Dictionary<Coroutine, int>();
-
 		static void Resume(Coroutine c)
 		{
 			if (c.done)
@@ -495,7 +493,7 @@ namespace UnityEngine.StandIn
 			} else if (c.resumeAt >= 0) {
 				if (Time.time < c.resumeAt)
 					return;
-			} else if (ranAt.ContainsKey(c) && ranAt[c] == frame)
+			} else if (c.ranAt == frame)
 				return;
 			Run(c);
 		}
@@ -503,7 +501,7 @@ namespace UnityEngine.StandIn
 		static void Run(Coroutine c)
 		{
 			c.resumeAt = -1;
-			ranAt[c] = frame;
+			c.ranAt = frame;
 			while (!c.done) {
 				IEnumerator top = c.stack.Peek();
 				bool more;
@@ -519,10 +517,8 @@ namespace UnityEngine.StandIn
 				if (!more) {
 					if (c.stack.Count > 0)
 						c.stack.Pop();
-					if (c.stack.Count == 0) {
+					if (c.stack.Count == 0)
 						c.done = true;
-						ranAt.Remove(c);
-					}
 					continue;
 				}
 				object y = top.Current;
