@@ -85,7 +85,6 @@ namespace UnityEngine
 		public Vector3 point;
 		public float distance;
 		public Collider collider;
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
 	/// <summary>A box of the transform's size: the unit cube in the object's local space.</summary>

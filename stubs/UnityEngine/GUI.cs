@@ -14,7 +14,6 @@ namespace UnityEngine
 	public class GUIStyleState
 	{
 		public Color textColor = Color.white;
-		public Texture2D background;
 	}
 
 	public class GUIStyle

@@ -60,7 +60,7 @@ public class RaceTests : GameTest
 		Transform[] letters = GameObject.Find("Points").transform.Cast<Transform>().ToArray();
 		Assert.Equal(new[] { "006_Letter_D", "0012_Letter_D", "0018_Letter_D" }, letters.Select(l => l.name));
 		Assert.All(letters, l => Assert.Equal("material_D_cap", l.renderer.material.name));
-		Assert.All(letters, l => Assert.True(Vector3.Distance(l.position, Race.Point(int.Parse(l.name.Substring(2, l.name.IndexOf('_') - 2)))) < 3));
+		Assert.All(letters, l => Assert.True((l.position - Race.Point(int.Parse(l.name.Substring(2, l.name.IndexOf('_') - 2)))).magnitude < 3));
 		GameObject[] obstacles = Named(dc.BAD_OBJECT).Concat(Named(dc.COLOR_OBJECT)).ToArray();
 		Assert.NotEmpty(obstacles);
 		Assert.All(obstacles, o => Assert.NotNull(o.GetComponent<Fade_Object>()));
