@@ -112,6 +112,9 @@ public class RaceTests : GameTest
 		Player.Steer(-1);
 		Player.Wait(1);
 		Assert.True(Controll.getSpeedCurrent() < speed * 0.6f);
+		// held on the track: a full second of steering would otherwise take it about 10 units off
+		Vector3 at = Racer.transform.position;
+		Assert.True(Enumerable.Range(0, Race.WAYPOINTS).Min(i => (Race.Point(i) + Vector3.up - at).magnitude) < 5);
 		Player.Steer(0);
 		NoExceptions();
 	}
