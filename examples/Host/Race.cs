@@ -12,7 +12,6 @@ public static class Race
 	/// <summary>Waypoint i of a gently winding track, each facing the next.</summary>
 	public static Vector3 Point(int i) { return new Vector3(6f * (float)System.Math.Sin(i / 15f), 0, i * STEP); }
 
-	static Texture2D Art(string path) { return (Texture2D)Resources.Load(path, typeof(Texture2D)); }
 	static AudioClip Sound(string path) { return (AudioClip)Resources.Load(path, typeof(AudioClip)); }
 
 	/// <summary>A prefab (out of the scene) whose first child carries the renderer.</summary>
@@ -67,15 +66,15 @@ public static class Race
 		ScriptGUI scriptGUI = gui.GetComponent<ScriptGUI>();
 		scriptGUI.character_player = player.transform;
 		scriptGUI.character_computer = rival.transform;
-		scriptGUI.pause_1 = Art("GUIresources/RG/Button/pause");
-		scriptGUI.pause_2 = Art("GUIresources/RG/Button/play");
+		scriptGUI.pause_1 = Scenes.Art("GUIresources/RG/Button/pause");
+		scriptGUI.pause_2 = Scenes.Art("GUIresources/RG/Button/play");
 		scriptGUI.style_ = new GUIStyle();
 		scriptGUI.plane_dalnelia2d = figure.transform;
 		scriptGUI.list_image_progress = new Texture[5];
 		scriptGUI.list_image_progress_completed = new Texture[5];
 		for (int i = 0; i < 5; i++) {
-			scriptGUI.list_image_progress[i] = Art("GUIresources/RG/Progress/progress_" + i);
-			scriptGUI.list_image_progress_completed[i] = Art("GUIresources/RG/Progress/progress_completed_" + i);
+			scriptGUI.list_image_progress[i] = Scenes.Art("GUIresources/RG/Progress/progress_" + i);
+			scriptGUI.list_image_progress_completed[i] = Scenes.Art("GUIresources/RG/Progress/progress_completed_" + i);
 		}
 
 		ControllDalnelia controll = player.GetComponent<ControllDalnelia>();
@@ -97,10 +96,10 @@ public static class Race
 		track_builder.material_logo = (Material)Resources.Load("RGresources/Materials/logo", typeof(Material));
 
 		show_letter letters = player.GetComponent<show_letter>();
-		letters.image_1 = Art("GUIresources/RG/Countdown/1");
-		letters.image_2 = Art("GUIresources/RG/Countdown/2");
-		letters.image_3 = Art("GUIresources/RG/Countdown/3");
-		letters.image_4 = Art("GUIresources/RG/Countdown/go");
+		letters.image_1 = Scenes.Art("GUIresources/RG/Countdown/1");
+		letters.image_2 = Scenes.Art("GUIresources/RG/Countdown/2");
+		letters.image_3 = Scenes.Art("GUIresources/RG/Countdown/3");
+		letters.image_4 = Scenes.Art("GUIresources/RG/Countdown/go");
 		// The countdown clip lasts five seconds: one for each image and one to spare.
 		letters.audio_start = Sound("RGresources/Audios/start/countdown");
 		letters.audio_start.length = 5f;

@@ -40,7 +40,7 @@ public static class Scenes
 
 	static void Gestures() { Obj("Mouse Gestures", typeof(FingerGestures)); }
 
-	static Texture2D Art(string path) { return (Texture2D)Resources.Load(path, typeof(Texture2D)); }
+	public static Texture2D Art(string path) { return (Texture2D)Resources.Load(path, typeof(Texture2D)); }
 
 	static void HomeScreen()
 	{

@@ -52,7 +52,7 @@ namespace UnityEngine
 			}
 			if (original is GameObject)
 				return Player.Clone((GameObject)original, position, rotation, place);
-			return (Object)original.MemberwiseClone();
+			return original.CloneMember();
 		}
 	}
 

@@ -62,7 +62,7 @@ namespace UnityEngine.StandIn
 			Time.deltaTime = dt * Time.timeScale;
 			Time.time += Time.deltaTime;
 			foreach (MonoBehaviour b in Live().Where(b => !b.started).ToList()) {
-				if (b.destroyed || !Runs(b))
+				if (!Runs(b))
 					continue;
 				b.started = true;
 				object r = Call(b, "Start");
@@ -276,7 +276,7 @@ namespace UnityEngine.StandIn
 				}
 				if (OnSceneLoaded != null)
 					OnSceneLoaded(name);
-				foreach (MonoBehaviour b in objects.Where(g => g.active).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
+				foreach (MonoBehaviour b in objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
 					if (b.gameObject.active)
 						Wake(b);
 			} else
