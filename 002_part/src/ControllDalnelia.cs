@@ -602,6 +602,7 @@ public class ControllDalnelia : MonoBehaviour
 	public virtual void UpSpeed (){
 
 		speedMoveObj = 26;
+		flag_start_timeUpSpeed = true;
 	}
 	public virtual void DownSpeed (){
 		
@@ -632,7 +633,7 @@ public class ControllDalnelia : MonoBehaviour
 		
 		// The speed boost ends after 10 seconds.
 		if(time_up_speed >= 10){
-			flag_start_timeUpSpeed = true;
+			flag_start_timeUpSpeed = false;
 			time_up_speed = 0;
 			special_speed = false;
 			particle_background.renderer.enabled = false;

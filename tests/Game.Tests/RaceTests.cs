@@ -194,6 +194,11 @@ public class RaceTests : GameTest
 		Assert.Equal(26, Controll.getSpeedCurrent(), 0);
 		Player.Wait(4);
 		Assert.Contains(GameObject.Find("Points").transform.Cast<Transform>(), l => l.GetComponent<AutoGetLetter>() != null);
+		// the pull ends 10 s after the colour object: letters coming into range stay where they are
+		Player.Wait(6.2f);
+		Transform[] after = GameObject.Find("Points").transform.Cast<Transform>().Where(l => l.GetComponent<AutoGetLetter>() == null).ToArray();
+		Player.Wait(5);
+		Assert.All(after, l => Assert.True(l == null || l.GetComponent<AutoGetLetter>() == null));
 	}
 
 	[Fact]
