@@ -21,6 +21,10 @@ public class ControllDalnelia_auto : MonoBehaviour
 	float offset_x;
 	float offset_y;
 	float target_x;
+	/// <summary>
+	/// Half width of the rainbow (the player's edge is at a squared distance of 8): the aim stays within it.
+	/// </summary>
+	float limit_rainbow = 2.8f;
 	bool start_;
 	
 	public virtual void Start ()
@@ -49,11 +53,11 @@ public class ControllDalnelia_auto : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Steers toward target: its sideways place on the current segment becomes the aim.
+	/// Steers toward target: its sideways place on the current segment, kept on the rainbow, becomes the aim.
 	/// </summary>
 	public virtual void AI_vector (Transform target)
 	{
-		target_x = Vector3.Dot(target.position - vArrTra[iCount - 1].position, vArrTra[iCount - 1].right);
+		target_x = Mathf.Clamp(Vector3.Dot(target.position - vArrTra[iCount - 1].position, vArrTra[iCount - 1].right), -limit_rainbow, limit_rainbow);
 	}
 	
 	public virtual void Update ()

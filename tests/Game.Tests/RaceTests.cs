@@ -218,6 +218,18 @@ public class RaceTests : GameTest
 		Player.Wait(1);
 		Assert.True(rival.position.z > z + 10);
 		Assert.True(Vector3.Dot(rival.position - p, r) < -1f);
+		// a target far to one side: the rival goes that way as far as the rainbow's half width
+		target.transform.position = rival.position + rival.forward * 10 + rival.right * 30;
+		rival.GetComponent<ControllDalnelia_auto>().AI_vector(target.transform);
+		Player.Wait(3);
+		Assert.InRange(Aside(rival.position), 2.5f, 2.83f);
+	}
+
+	/// <summary>How far p lies to the right of the track line.</summary>
+	static float Aside(Vector3 p)
+	{
+		Vector3 w = Race.Point((int)(p.z / Race.STEP));
+		return Vector3.Cross((Race.Point((int)(p.z / Race.STEP) + 1) - w).normalized, p - w).y;
 	}
 
 	[Fact]
