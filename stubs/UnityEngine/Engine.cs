@@ -97,9 +97,10 @@ namespace UnityEngine
 		/// <summary>Folder that holds the game's Resources; the host may point it elsewhere.</summary>
 		public static string root = Path.Combine(AppContext.BaseDirectory, "Resources");
 
+		/// <summary>The text asset where its file is there; otherwise a sound, as every other untyped load in the game is.</summary>
 		public static Object Load(string path)
 		{
-			return LoadText(path);
+			return LoadText(path) ?? Load(path, typeof(AudioClip));
 		}
 
 		public static Object Load(string path, Type type)

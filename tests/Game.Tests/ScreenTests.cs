@@ -297,6 +297,7 @@ public class ScreenTests : GameTest
 	{
 		ScriptGUI.NameScene = "scene3DRacing_3";
 		Load("scene3DRGLose", 6);
+		Assert.Contains("GUIresources/MP3/Effect/Game Over FX", Player.Sounds);
 		Tap(button);
 		Assert.Equal("scene3DRGLose", Scene);
 		Player.Wait(4);
