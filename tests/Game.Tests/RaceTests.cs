@@ -228,8 +228,9 @@ public class RaceTests : GameTest
 	/// <summary>How far p lies to the right of the track line.</summary>
 	static float Aside(Vector3 p)
 	{
-		Vector3 w = Race.Point((int)(p.z / Race.STEP));
-		return Vector3.Cross((Race.Point((int)(p.z / Race.STEP) + 1) - w).normalized, p - w).y;
+		int i = (int)(p.z / Race.STEP);
+		Vector3 w = Race.Point(i);
+		return Vector3.Cross((Race.Point(i + 1) - w).normalized, p - w).y;
 	}
 
 	[Fact]
