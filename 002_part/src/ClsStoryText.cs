@@ -74,6 +74,8 @@ public class ClsStoryText : MonoBehaviour
 
 	private float floatTimePause;
 
+	private System.Collections.Generic.List<AudioSource> pausedSources = new System.Collections.Generic.List<AudioSource>();
+
 	public virtual void Awake()
 	{
 		// Six separate sources let narration, music and the effect channels each play, pause and
@@ -190,10 +192,9 @@ public class ClsStoryText : MonoBehaviour
 			return false;
 		}
 		Vector2 vector = new Vector2(fingerPos.x, (float)Screen.height - fingerPos.y);
-		// Closing is allowed only once the fade-in has reached full alpha. The hit box is rebuilt
-		// from TextWidth and TextHeight passed through X_COOR and Y_COOR, while showTextInSize
-		// draws them unscaled, so it covers the drawn bubble only at a 1024x768 layout.
-		if (strText != string.Empty && floatAlpha >= 1f && new Rect((float)(Screen.width / 2) - DDetect.X_COOR(TextWidth) / 2f - DDetect.X_COOR(top_left.width) - (float)intX, (float)Screen.height - DDetect.Y_COOR(TextHeight + 80f) - (float)intPosY - (float)intY - DDetect.Y_COOR(top_left.height), DDetect.X_COOR(TextWidth) + 2f * DDetect.X_COOR(top_left.width) + 2f * DDetect.X_COOR(centre_left.width), DDetect.Y_COOR(TextHeight) + DDetect.Y_COOR(line_top.height) + DDetect.Y_COOR(line_bottom.height)).Contains(vector))
+		// Closing is allowed only once the fade-in has reached full alpha. TextWidth and TextHeight
+		// are already in pixels, as showTextInSize draws them.
+		if (strText != string.Empty && floatAlpha >= 1f && new Rect((float)(Screen.width / 2) - TextWidth / 2f - DDetect.X_COOR(top_left.width) - (float)intX, (float)Screen.height - TextHeight - DDetect.Y_COOR(80f) - (float)intPosY - (float)intY - DDetect.Y_COOR(top_left.height), TextWidth + 2f * DDetect.X_COOR(top_left.width) + 2f * DDetect.X_COOR(centre_left.width), TextHeight + DDetect.Y_COOR(line_top.height) + DDetect.Y_COOR(line_bottom.height)).Contains(vector))
 		{
 			HideText();
 			StopVoice();
@@ -619,26 +620,32 @@ public class ClsStoryText : MonoBehaviour
 			if (bgAudioSrc.isPlaying)
 			{
 				bgAudioSrc.Pause();
+				pausedSources.Add(bgAudioSrc);
 			}
 			if (audioSrc.isPlaying)
 			{
 				audioSrc.Pause();
+				pausedSources.Add(audioSrc);
 			}
 			if (effectAudioSrc.isPlaying)
 			{
 				effectAudioSrc.Pause();
+				pausedSources.Add(effectAudioSrc);
 			}
 			if (effectAudio.isPlaying)
 			{
 				effectAudio.Pause();
+				pausedSources.Add(effectAudio);
 			}
 			if (effectOther.isPlaying)
 			{
 				effectOther.Pause();
+				pausedSources.Add(effectOther);
 			}
 			if (effectButton.isPlaying)
 			{
 				effectButton.Pause();
+				pausedSources.Add(effectButton);
 			}
 		}
 	}
@@ -647,32 +654,32 @@ public class ClsStoryText : MonoBehaviour
 	{
 		if (this != null)
 		{
-			// Play is called on every source, including ones that were idle, so stopped or
-			// finished clips restart from the beginning, not just the paused ones.
-			if (bgAudioSrc != null)
+			// Only the sources that PauseAll paused play on, so finished clips do not restart.
+			if (pausedSources.Contains(bgAudioSrc))
 			{
 				bgAudioSrc.Play();
 			}
-			if (audioSrc != null)
+			if (pausedSources.Contains(audioSrc))
 			{
 				audioSrc.Play();
 			}
-			if (effectAudioSrc != null)
+			if (pausedSources.Contains(effectAudioSrc))
 			{
 				effectAudioSrc.Play();
 			}
-			if (effectAudio != null)
+			if (pausedSources.Contains(effectAudio))
 			{
 				effectAudio.Play();
 			}
-			if (effectOther != null)
+			if (pausedSources.Contains(effectOther))
 			{
 				effectOther.Play();
 			}
-			if (effectButton != null)
+			if (pausedSources.Contains(effectButton))
 			{
 				effectButton.Play();
 			}
+			pausedSources.Clear();
 		}
 	}
 }

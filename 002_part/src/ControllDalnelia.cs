@@ -205,8 +205,9 @@ public class ControllDalnelia : MonoBehaviour
 				isFall = false;
 				timeFall = 0;
 			}
-			// For 0.5 s after a fall the player is held at the start of the segment it was on.
-			transform.position = vArrTra[iCount-2].position;
+			// For 0.5 s after a fall the player is held at the start of the segment it was on (the
+			// first waypoint before any switch).
+			transform.position = vArrTra[Mathf.Max(iCount-2, 0)].position;
 		}
 		else{
 		

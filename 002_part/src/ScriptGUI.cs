@@ -189,7 +189,7 @@ public class ScriptGUI : MonoBehaviour
 			// instead of jumping ahead.
 			if (pause)
 			{
-				fixed_time_onGame = Time.time - real_time - fixed_time;
+				fixed_time_onGame = Time.time - (timeScene - real_time) - fixed_time;
 			}
 			else
 			{

@@ -160,10 +160,11 @@ public class show_letter : MonoBehaviour
 				if(reader_xml.Name == "Sequence")			
 					sentence = reader_xml.GetAttribute("letters");
 					
-				if(reader_xml.Name == "Sounds"){
+				if(reader_xml.Name == "Sounds" && reader_xml.NodeType == XmlNodeType.Element){
 					
 					// "Sounds" must come before its "Sound" entries, because the array is sized
-					// here and each "Sound" fills the next slot by i_sound.
+					// here and each "Sound" fills the next slot by i_sound. Its end tag, if any,
+					// is passed over.
 					int amount = (int)(float.Parse(reader_xml.GetAttribute("amount")));
 					listAudio_completed_letter = new AudioClip[amount];
 					
@@ -174,7 +175,7 @@ public class show_letter : MonoBehaviour
 					listAudio_completed_letter[i_sound] = (AudioClip)Resources.Load((reader_xml.GetAttribute("path")),typeof (AudioClip));
 					i_sound ++;
 				}
-				if(reader_xml.Name == "SoundsInGame"){
+				if(reader_xml.Name == "SoundsInGame" && reader_xml.NodeType == XmlNodeType.Element){
 					int amount = int.Parse(reader_xml.GetAttribute("amount"));
 					listAudio_in_game = new AudioClip[amount];
 				}

@@ -36,6 +36,37 @@ public class ComponentTests : GameTest
 	}
 
 	[Fact]
+	public void StoryTextCaptionClosesOnATapOnItsDrawnTopEdge()
+	{
+		Screen.width = 512;
+		Screen.height = 384;
+		ClsStoryText story = new GameObject("Story").AddComponent<ClsStoryText>();
+		Player.Step();
+		story.playText("Two\\nlines");
+		Player.Wait(1.5f);
+		Rect top = Player.Draws.Last(d => d.what.EndsWith("/line_top")).rect;
+		story.OnFingerDown(0, new Vector2(top.x + 5, Screen.height - (top.y + 2)));
+		Player.Step();
+		Assert.DoesNotContain(Player.Draws, d => d.what.EndsWith("/line_top"));
+	}
+
+	[Fact]
+	public void StoryTextResumesOnlyTheSoundsItPaused()
+	{
+		ClsStoryText story = new GameObject("Story").AddComponent<ClsStoryText>();
+		Player.Step();
+		story.PlayVoice("narration");
+		Player.Wait(1.5f);
+		story.PlayEffectVoice("effect", "LOOP");
+		story.PauseAll();
+		Player.Wait(1);
+		story.ResumeAll();
+		Assert.Single(Player.Sounds, s => s == "narration");
+		Assert.Equal(2, Player.Sounds.Count(s => s == "effect"));
+		Assert.False(story.getStopVoice());
+	}
+
+	[Fact]
 	public void GlitterPlaysItsFramesAndFadesIn()
 	{
 		ClsPrefabGlitter glitter = new GameObject("Glitter").AddComponent<ClsPrefabGlitter>();

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.StandIn;
@@ -131,6 +132,39 @@ public class RaceTests : GameTest
 		Assert.Contains(Enumerable.Range(0, Race.WAYPOINTS), i => Race.Point(i) == held);
 		Player.Wait(0.3f);
 		Assert.Equal(held, Racer.transform.position);
+	}
+
+	[Fact]
+	public void AFallBeforeTheFirstWaypointHoldsThePlayerAtTheStart()
+	{
+		StartRace(1);
+		Racer.transform.position -= Racer.transform.forward * 2;
+		Object.Destroy(GameObject.Find("Ground"));
+		Go();
+		Assert.Equal(Race.Point(0), Racer.transform.position);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void SoundListsOfTheLevelXmlMayHaveClosingTags()
+	{
+		string root = Resources.root, xml = File.ReadAllText(Path.Combine(root, "RGresources/xml/xml_scene3DRacing_1.xml"));
+		Resources.root = Path.Combine(Path.GetTempPath(), "game-tests-" + System.Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Path.Combine(Resources.root, "RGresources/xml"));
+		File.WriteAllText(Path.Combine(Resources.root, "RGresources/xml/xml_scene3DRacing_1.xml"), xml.Replace("<Sounds amount=\"2\"/>", "<Sounds amount=\"2\">")
+			.Replace("<SoundsInGame amount=\"3\"/>", "</Sounds><SoundsInGame amount=\"3\">").Replace("<CharacterWin", "</SoundsInGame><CharacterWin"));
+		try {
+			StartRace(1);
+			Go();
+			Assert.Equal("Letter edge/D_cap", Word()[0]);
+			foreach (char c in "Dalnelia")
+				Touch("0099_Letter_" + c);
+			Player.Wait(2);
+			Assert.Contains("RGresources/Audios/completed/completed_1", Player.Sounds);
+			NoExceptions();
+		} finally {
+			Resources.root = root;
+		}
 	}
 
 	[Fact]

@@ -174,17 +174,19 @@ public class ScreenTests : GameTest
 		}
 	}
 
-	[Fact]
-	public void CharacterSelectStartsTheIntroThenThatCharactersRace()
+	[Theory]
+	[InlineData("mango_button", "Mango/mRR_Hi", "Mango_Waving(Clone)", "scene3DRacing_2")]
+	[InlineData("dalnelia_button", "Dalnelia/kRR_Hi", "Dalnelia_Waving(Clone)", "scene3DRacing_1")]
+	public void CharacterSelectStartsTheIntroThenThatCharactersRace(string button, string hello, string figure, string race)
 	{
 		Load("scene3DLevel");
-		Tap("GUIresources/RG/Character/mango_button");
+		Tap("GUIresources/RG/Character/" + button);
 		Player.Step();
 		Assert.Equal("scene3DARIntroSequence", Scene);
-		Assert.Contains("RGresources/Audios/dalmeza/Mango/mRR_Hi", Player.Sounds);
-		Assert.NotNull(GameObject.Find("Mango_Waving(Clone)"));
+		Assert.Contains("RGresources/Audios/dalmeza/" + hello, Player.Sounds);
+		Assert.NotNull(GameObject.Find(figure));
 		Player.Wait(2);
-		Assert.Equal(new[] { "scene3DLevel", "scene3DARIntroSequence", "scene3DLoading", "scene3DRacing_2" }, Player.Loaded);
+		Assert.Equal(new[] { "scene3DLevel", "scene3DARIntroSequence", "scene3DLoading", race }, Player.Loaded);
 	}
 
 	[Fact]
