@@ -94,6 +94,7 @@ public class ShareIOS : MonoBehaviour {
             AndroidJavaClass jc = new AndroidJavaClass("net.dalmeza.gkxim.JEmail");
             AndroidJavaObject jo = jc.CallStatic<AndroidJavaObject>("getInstance");
             jo.Call("openEmail", activity);
+            jo.Dispose(); jc.Dispose(); activity.Dispose(); activityClass.Dispose();
 			this.SendMessage("EnableChooseHome");
 		} else {
 			this.SendMessage("EnableChooseHome");
@@ -146,6 +147,7 @@ public class ShareIOS : MonoBehaviour {
             AndroidJavaClass jc = new AndroidJavaClass("net.dalmeza.gkxim.JEmail");
             AndroidJavaObject jo = jc.CallStatic<AndroidJavaObject>("getInstance");
             jo.Call("openEmailInGame", activity);
+            jo.Dispose(); jc.Dispose(); activity.Dispose(); activityClass.Dispose();
 			this.SendMessage("EnableChoose");
 		} else {
 			this.SendMessage("EnableChoose");

@@ -640,7 +640,7 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 		{
 			// The bar grows upward from a fixed bottom edge. Its height follows runHeight, and it
 			// is centred horizontally on the share button.
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnShare.width) / 2f - (float)DDetect.Y_COOR(bar.width) / 2f, (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(45) - (float)DDetect.Y_COOR(runHeight), (float)DDetect.X_COOR(bar.width), (float)DDetect.Y_COOR(runHeight)), bar);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnShare.width) / 2f - (float)DDetect.X_COOR(bar.width) / 2f, (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(45) - (float)DDetect.Y_COOR(runHeight), (float)DDetect.X_COOR(bar.width), (float)DDetect.Y_COOR(runHeight)), bar);
 			if (intIndex == BT_FB)
 			{
 				// While the panel animates, the buttons are placed at runHeight/3, 2*runHeight/3

@@ -180,7 +180,7 @@ public class CLevel : MonoBehaviour
 		btnYahooey		= (Texture2D)Resources.Load("GUIresources/RG/Character/yahooey_button",typeof(Texture2D));
 		btnYahooeyOver	= (Texture2D)Resources.Load("GUIresources/RG/Character/yahooey_button_over",typeof(Texture2D));
 		bgYahooey		= (Texture2D)Resources.Load("GUIresources/RG/Character/yahooey_bg",typeof(Texture2D));
-		bgYahooeyOver	= (Texture2D)Resources.Load("GUIresources/RG/Character/yahooey_bg",typeof(Texture2D));
+		bgYahooeyOver	= (Texture2D)Resources.Load("GUIresources/RG/Character/yahooey_bg_over",typeof(Texture2D));
 		bgLockYahooey	= (Texture2D)Resources.Load("GUIresources/Marketing/lock_icon",typeof(Texture2D));
 		btnLockYahooey	= (Texture2D)Resources.Load("GUIresources/Marketing/unlock_btn",typeof(Texture2D));
 		btnLockYahooeyOver	= (Texture2D)Resources.Load("GUIresources/Marketing/unlock_btn_over",typeof(Texture2D));
@@ -428,7 +428,7 @@ public class CLevel : MonoBehaviour
 				intIndex	=	BT_DALNELIA;
 				return true;
 			}else
-			if(new Rect(DDetect.X_COOR(56),DDetect.Y_COOR(125),DDetect.X_COOR(bgDalnelia.width),DDetect.Y_COOR(bgDalnelia.height)).Contains(tmpFingerPos))
+			if(new Rect(DDetect.X_COOR(56),DDetect.Y_COOR(85),DDetect.X_COOR(bgDalnelia.width),DDetect.Y_COOR(bgDalnelia.height)).Contains(tmpFingerPos))
 			{
 				intIndex	=	BT_DALNELIA;
 				return true;
@@ -584,7 +584,7 @@ public class CLevel : MonoBehaviour
 				destroy();
 				return true;
 			}else
-			if(new Rect(DDetect.X_COOR(56),DDetect.Y_COOR(125),DDetect.X_COOR(bgDalnelia.width),DDetect.Y_COOR(bgDalnelia.height)).Contains(tmpFingerPos) &&
+			if(new Rect(DDetect.X_COOR(56),DDetect.Y_COOR(85),DDetect.X_COOR(bgDalnelia.width),DDetect.Y_COOR(bgDalnelia.height)).Contains(tmpFingerPos) &&
 				intIndex == BT_DALNELIA)
 			{
 				intIndex	=	-1;
@@ -849,12 +849,11 @@ public class CLevel : MonoBehaviour
 			
 			Vector2	tmpFingerPos 	= new Vector2(fingerPos.x, Screen.height - fingerPos.y);
 			
-			// The home check does not return, so control falls through to the character tests. A
-			// move that starts on home ends at the reset at the bottom.
 			if(new Rect(DDetect.X_COOR(15),DDetect.Y_COOR(15),DDetect.X_COOR(btnBackOver.width),DDetect.X_COOR(btnBackOver.height)).Contains(tmpFingerPos) &&
 				intIndex == BT_HOME)
 			{
 				intIndex	=	BT_HOME;
+				return true;
 			}
 		
 		
@@ -864,7 +863,7 @@ public class CLevel : MonoBehaviour
 				intIndex	=	BT_DALNELIA;
 				return true;
 			}else
-			if(new Rect(DDetect.X_COOR(56),DDetect.Y_COOR(125),DDetect.X_COOR(bgDalnelia.width),DDetect.Y_COOR(bgDalnelia.height)).Contains(tmpFingerPos) &&
+			if(new Rect(DDetect.X_COOR(56),DDetect.Y_COOR(85),DDetect.X_COOR(bgDalnelia.width),DDetect.Y_COOR(bgDalnelia.height)).Contains(tmpFingerPos) &&
 				intIndex == BT_DALNELIA)
 			{
 				intIndex	=	BT_DALNELIA;
@@ -995,9 +994,10 @@ public class CLevel : MonoBehaviour
 		// drawn either, which blanks the screen while the next level loads.
 		if(rotateBG	==	null)
 			return;
-		// Time-based rotation of 10 degrees per second, whatever the frame rate. It runs on every
-		// OnGUI call, so several GUI events in one frame each add a step.
-		rotateBG.gameObject.transform.Rotate (0, 0, 10 * Time.deltaTime);
+		// Time-based rotation of 10 degrees per second, whatever the frame rate. It steps on the
+		// repaint event only, once a frame.
+		if(Event.current.type == EventType.Repaint)
+			rotateBG.gameObject.transform.Rotate (0, 0, 10 * Time.deltaTime);
 		
 				
 		GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),bg);

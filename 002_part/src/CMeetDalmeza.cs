@@ -456,11 +456,12 @@ public class CMeetDalmeza : MonoBehaviour {
     /// Builds the order in which OnGUI animates characters 1..6. A drawn value that is already in
     /// the array is replaced by the lowest id from 1 to 6 that is still absent. Random.Range with
     /// integer bounds excludes the upper bound, so with Length 6 the drawn value t is always 1..5.
-    /// Id 6 can enter only through that fallback. The duplicate check compares against whatever the
-    /// array still holds from the previous round, not only the slots filled in this pass.
+    /// Id 6 can enter only through that fallback. The array is emptied first, so the duplicate check
+    /// compares against the slots filled in this pass only.
     /// </summary>
     public virtual void  resetRandomAnimtion() {
-        bool bl = true;				
+        bool bl = true;
+        System.Array.Clear(intRandom, 0, intRandom.Length);				
         for(int i = 0; i < intRandom.Length + 1; i++){
             int t = Random.Range(1, intRandom.Length);
             bool flagR = false;
@@ -1313,17 +1314,17 @@ public class CMeetDalmeza : MonoBehaviour {
                 if (new Rect(DDetect.X_COOR(15), DDetect.Y_COOR(15), DDetect.X_COOR(btnBackOver.width), DDetect.X_COOR(btnBackOver.height)).Contains(vector2MoveOver)) {
                     intChoose = BT_HOME;
                     return true;
-                } else if (new Rect(Screen.width - DDetect.X_COOR(btnNextOver.width), (Screen.height - DDetect.Y_COOR(btnNextOver.height)) / 2, DDetect.X_COOR(btnNextOver.width), DDetect.Y_COOR(btnNextOver.height)).Contains(vector2MoveOver)) {
+                } else if (new Rect(Screen.width - DDetect.X_COOR(btnNextOver.width), (Screen.height - DDetect.X_COOR(btnNextOver.height)) / 2, DDetect.X_COOR(btnNextOver.width), DDetect.X_COOR(btnNextOver.height)).Contains(vector2MoveOver)) {
                     intChoose = BT_NEXT;
                     return true;
-                } else if (new Rect(0, (Screen.height - DDetect.Y_COOR(btnPrevOver.height)) / 2, DDetect.X_COOR(btnPrevOver.width), DDetect.Y_COOR(btnPrevOver.height)).Contains(vector2MoveOver)) {
+                } else if (new Rect(0, (Screen.height - DDetect.X_COOR(btnPrevOver.height)) / 2, DDetect.X_COOR(btnPrevOver.width), DDetect.X_COOR(btnPrevOver.height)).Contains(vector2MoveOver)) {
                     intChoose = BT_PREV;
                     return true;
                 }
                 switch (Style) {
                     case 1:
                         if (CLevel.staticLevel >= 3)
-                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver)) {
+                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.X_COOR(btnPlayOver.height)).Contains(vector2MoveOver)) {
                                 intChoose = BT_PLAY;
                                 return true;
                             }
@@ -1331,7 +1332,7 @@ public class CMeetDalmeza : MonoBehaviour {
         
                     case 2:
                         if (CLevel.staticLevel >= 2)
-                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver)) {
+                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.X_COOR(btnPlayOver.height)).Contains(vector2MoveOver)) {
                                 intChoose = BT_PLAY;
                                 return true;
                             }
@@ -1339,14 +1340,14 @@ public class CMeetDalmeza : MonoBehaviour {
         
                     case 3:
                         if (CLevel.staticLevel >= 5)
-                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver)) {
+                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.X_COOR(btnPlayOver.height)).Contains(vector2MoveOver)) {
                                 intChoose = BT_PLAY;
                                 return true;
                             }
                         break;
         
                     case 4:
-                        if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver)) {
+                        if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.X_COOR(btnPlayOver.height)).Contains(vector2MoveOver)) {
                             intChoose = BT_PLAY;
                             return true;
                         }
@@ -1354,7 +1355,7 @@ public class CMeetDalmeza : MonoBehaviour {
         
                     case 5:
                         if (CLevel.staticLevel >= 6)
-                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver)) {
+                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.X_COOR(btnPlayOver.height)).Contains(vector2MoveOver)) {
                                 intChoose = BT_PLAY;
                                 return true;
                             }
@@ -1362,7 +1363,7 @@ public class CMeetDalmeza : MonoBehaviour {
         
                     case 6:
                         if (CLevel.staticLevel >= 4)
-                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver)) {
+                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.X_COOR(btnPlayOver.height)).Contains(vector2MoveOver)) {
                                 intChoose = BT_PLAY;
                                 return true;
                             }
@@ -1477,7 +1478,7 @@ public class CMeetDalmeza : MonoBehaviour {
                     // scene.
                     this.reloadAll();
                     return true;
-                } else if (new Rect(Screen.width - DDetect.X_COOR(btnNextOver.width), (Screen.height - DDetect.Y_COOR(btnNextOver.height)) / 2, DDetect.X_COOR(btnNextOver.width), DDetect.Y_COOR(btnNextOver.height)).Contains(vector2MoveOver) && intChoose == BT_NEXT) {
+                } else if (new Rect(Screen.width - DDetect.X_COOR(btnNextOver.width), (Screen.height - DDetect.X_COOR(btnNextOver.height)) / 2, DDetect.X_COOR(btnNextOver.width), DDetect.X_COOR(btnNextOver.height)).Contains(vector2MoveOver) && intChoose == BT_NEXT) {
                     intChoose = -1;
                     // Next and Prev wrap around 1..7. Example: Next on PinkaBoo (7) gives Red
                     // Rosey (1), and Prev on 1 gives 7.
@@ -1491,7 +1492,7 @@ public class CMeetDalmeza : MonoBehaviour {
                         clsStoryText.HideText();
                     return true;
         
-                } else if (new Rect(0, (Screen.height - DDetect.Y_COOR(btnPrevOver.height)) / 2, DDetect.X_COOR(btnPrevOver.width), DDetect.Y_COOR(btnPrevOver.height)).Contains(vector2MoveOver) && intChoose == BT_PREV) {
+                } else if (new Rect(0, (Screen.height - DDetect.X_COOR(btnPrevOver.height)) / 2, DDetect.X_COOR(btnPrevOver.width), DDetect.X_COOR(btnPrevOver.height)).Contains(vector2MoveOver) && intChoose == BT_PREV) {
                     intChoose = -1;
                     Style--;
                     if (Style < 1)
@@ -1511,7 +1512,7 @@ public class CMeetDalmeza : MonoBehaviour {
                 switch (Style) {
                     case 1:
                         if (CLevel.staticLevel >= 3)
-                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
+                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.X_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
                                 intChoose = -1;
                                 clsStoryText.PlayVoiceButtonEffect();
 
@@ -1531,7 +1532,7 @@ public class CMeetDalmeza : MonoBehaviour {
             
                     case 2:
                         if (CLevel.staticLevel >= 2)
-                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
+                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.X_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
                                 intChoose = -1;
                                 clsStoryText.PlayVoiceButtonEffect();
                                 ScriptGUI.NameScene = "scene3DRacing_2";
@@ -1550,7 +1551,7 @@ public class CMeetDalmeza : MonoBehaviour {
             
                     case 3:
                         if (CLevel.staticLevel >= 5)
-                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
+                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.X_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
                                 intChoose = -1;
                                 clsStoryText.PlayVoiceButtonEffect();
                                 ScriptGUI.NameScene = "scene3DRacing_5";
@@ -1567,7 +1568,7 @@ public class CMeetDalmeza : MonoBehaviour {
                         break;
             
                     case 4:
-                        if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
+                        if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.X_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
                             intChoose = -1;
                             clsStoryText.PlayVoiceButtonEffect();
                             ScriptGUI.NameScene = "scene3DRacing_1";
@@ -1585,7 +1586,7 @@ public class CMeetDalmeza : MonoBehaviour {
             
                     case 5:
                         if (CLevel.staticLevel >= 6)
-                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
+                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.X_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
                                 intChoose = -1;
                                 clsStoryText.PlayVoiceButtonEffect();
                                 ScriptGUI.NameScene = "scene3DRacing_6";
@@ -1604,7 +1605,7 @@ public class CMeetDalmeza : MonoBehaviour {
             
                     case 6:
                         if (CLevel.staticLevel >= 4)
-                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
+                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.X_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
                                 intChoose = -1;
                                 clsStoryText.PlayVoiceButtonEffect();
                                 // Violetta's race scene is named "scene3DRacing_4". This name has
@@ -1770,7 +1771,7 @@ public class CMeetDalmeza : MonoBehaviour {
                 switch (Style) {
                     case 1:
                         if (CLevel.staticLevel >= 3)
-                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
+                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.X_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
                                 intChoose = BT_PLAY;
                                 return true;
                             }
@@ -1778,7 +1779,7 @@ public class CMeetDalmeza : MonoBehaviour {
             
                     case 2:
                         if (CLevel.staticLevel >= 2)
-                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
+                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.X_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
                                 intChoose = BT_PLAY;
                                 return true;
                             }
@@ -1786,14 +1787,14 @@ public class CMeetDalmeza : MonoBehaviour {
             
                     case 3:
                         if (CLevel.staticLevel >= 5)
-                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
+                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.X_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
                                 intChoose = BT_PLAY;
                                 return true;
                             }
                         break;
             
                     case 4:
-                        if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
+                        if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.X_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
                             intChoose = BT_PLAY;
                             return true;
                         }
@@ -1801,7 +1802,7 @@ public class CMeetDalmeza : MonoBehaviour {
             
                     case 5:
                         if (CLevel.staticLevel >= 6)
-                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
+                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.X_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
                                 intChoose = BT_PLAY;
                                 return true;
                             }
@@ -1809,7 +1810,7 @@ public class CMeetDalmeza : MonoBehaviour {
             
                     case 6:
                         if (CLevel.staticLevel >= 4)
-                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.Y_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
+                            if (new Rect(Screen.width / 2 - DDetect.X_COOR(30), Screen.height - DDetect.Y_COOR(230), DDetect.X_COOR(btnPlayOver.width), DDetect.X_COOR(btnPlayOver.height)).Contains(vector2MoveOver) && intChoose == BT_PLAY) {
                                 intChoose = BT_PLAY;
                                 return true;
                             }

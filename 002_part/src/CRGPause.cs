@@ -115,6 +115,7 @@ public class CRGPause : MonoBehaviour {
 				else if(new Rect((Screen.width - DDetect.X_COOR(btnRestart.width)) / 2f, (Screen.height - DDetect.X_COOR(btnRestartOver.height)) / 2f, DDetect.X_COOR(btnRestart.width), DDetect.X_COOR(btnRestart.height)).Contains(vector2MoveOver)) {
 					// BT_RESTART
 					intIndex = BT_RESTART;
+					clsStoryText.PlayVoiceButtonEffect();
 				}
 				// BT_MAINMENU
 				else if(new Rect((Screen.width - DDetect.X_COOR(btnMainMenuOver.width)) / 2f, (Screen.height - DDetect.X_COOR(btnRestartOver.height)) / 2f + 3f * DDetect.X_COOR(btnRestartOver.height) / 2f, DDetect.X_COOR(btnMainMenuOver.width), DDetect.X_COOR(btnMainMenuOver.height)).Contains(vector2MoveOver)) {

@@ -193,9 +193,8 @@ public class CRGWin : MonoBehaviour
 						if(alpha >= 1)
 						{
 						
-							// This hit rect sits 120 scaled units above the bottom edge, while the
-							// drawn button uses 105, so press and release test different areas.
-							if(new Rect((Screen.width/2 - DDetect.X_COOR(btnContinue.width/2)) , Screen.height - DDetect.Y_COOR(0 + 120), DDetect.X_COOR(btnContinue.width), DDetect.X_COOR(btnContinue.height)).Contains(posClick))
+							// The press area sits 105 scaled units above the bottom edge, as the drawn button.
+							if(new Rect((Screen.width/2 - DDetect.X_COOR(btnContinue.width/2)) , Screen.height - DDetect.Y_COOR(100 + 5), DDetect.X_COOR(btnContinue.width), DDetect.X_COOR(btnContinue.height)).Contains(posClick))
 							{
 								intIndex = BT_CONTINUE;
 								return true;
@@ -306,13 +305,14 @@ public class CRGWin : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Runs for every GUI event, several times a frame, so both the spin and the fade go faster
-	/// than per-frame timing.
+	/// Runs for every GUI event, several times a frame, so the fade goes faster than per-frame
+	/// timing; the spin steps on the repaint event only.
 	/// </summary>
 	public virtual void OnGUI ()
 	{
 		// rotation money
-		levelup_layer2.gameObject.transform.Rotate(0,0, 10 * Time.deltaTime);
+		if(Event.current.type == EventType.Repaint)
+			levelup_layer2.gameObject.transform.Rotate(0,0, 10 * Time.deltaTime);
 		
 		// draw text weldone
 		GUI.DrawTexture(new Rect(Screen.width/2 - DDetect.X_COOR(weldone.width/2) , DDetect.Y_COOR(0 + 50), DDetect.X_COOR(weldone.width), DDetect.X_COOR(weldone.height)), weldone);

@@ -27,6 +27,8 @@ public class ClsInAppPurchase : MonoBehaviour
 	void OnGUI ()
 	{
 			GUI.depth=-100;		
+			// The panel slides one step a frame, on the repaint event.
+			if(Event.current.type==EventType.Repaint)
 			if(isInAppPurchase)
 			{
 					if(runHeightUnlock-Screen.height/30>0)

@@ -98,7 +98,7 @@ public class ClsRating : MonoBehaviour
 			//check button
 			Vector2 getScreenPos = new Vector2(fingerPos.x, Screen.height - fingerPos.y);
 			
-			if (new Rect((Screen.width-DDetect.X_COOR(btnOkOver.width))/2+DDetect.Y_COOR(120), Screen.height-DDetect.Y_COOR(240), DDetect.X_COOR(btnOkOver.width), DDetect.X_COOR(btnOkOver.height)).Contains(getScreenPos))
+			if (new Rect((Screen.width-DDetect.X_COOR(btnOkOver.width))/2+DDetect.Y_COOR(120), Screen.height-DDetect.Y_COOR(240)+iHeightRating, DDetect.X_COOR(btnOkOver.width), DDetect.X_COOR(btnOkOver.height)).Contains(getScreenPos))
 			{		
 				intIndex=BT_CANCEL;
 				return true;		
@@ -130,7 +130,7 @@ public class ClsRating : MonoBehaviour
 				Application.LoadLevel("scene3DLevel");	
 				return true;	
 		}
-		else if (new Rect((Screen.width-DDetect.X_COOR(btnOkOver.width))/2+DDetect.Y_COOR(120), Screen.height-DDetect.Y_COOR(240), DDetect.X_COOR(btnOkOver.width), DDetect.X_COOR(btnOkOver.height)).Contains(getScreenPos)&&intIndex==BT_CANCEL)
+		else if (new Rect((Screen.width-DDetect.X_COOR(btnOkOver.width))/2+DDetect.Y_COOR(120), Screen.height-DDetect.Y_COOR(240)+iHeightRating, DDetect.X_COOR(btnOkOver.width), DDetect.X_COOR(btnOkOver.height)).Contains(getScreenPos)&&intIndex==BT_CANCEL)
 		{		
 			intIndex=-1;
 			if(Application.platform==RuntimePlatform.Android)
@@ -158,7 +158,7 @@ public class ClsRating : MonoBehaviour
 			//check button
 			Vector2 getScreenPos = new Vector2(fingerPos.x, Screen.height - fingerPos.y);
 			
-			if (new Rect((Screen.width-DDetect.X_COOR(btnOkOver.width))/2+DDetect.Y_COOR(120), Screen.height-DDetect.Y_COOR(240), DDetect.X_COOR(btnOkOver.width), DDetect.X_COOR(btnOkOver.height)).Contains(getScreenPos)&&intIndex==BT_CANCEL)
+			if (new Rect((Screen.width-DDetect.X_COOR(btnOkOver.width))/2+DDetect.Y_COOR(120), Screen.height-DDetect.Y_COOR(240)+iHeightRating, DDetect.X_COOR(btnOkOver.width), DDetect.X_COOR(btnOkOver.height)).Contains(getScreenPos)&&intIndex==BT_CANCEL)
 			{		
 				intIndex=BT_CANCEL;
 				return true;		

@@ -689,6 +689,9 @@ public class ControllDalnelia : MonoBehaviour
 			material_rainbow_mirror_temp.color = 
 				Color.Lerp(material_rainbow_mirror_temp.color , alpha_rainbow_bw,step);
 			
+			material_rainbow_temp.color = 
+				Color.Lerp(material_rainbow_temp.color , alpha_rainbow_bw,step);
+			
 			
 		}
 		else{

@@ -281,7 +281,7 @@ public class dc : MonoBehaviour
         // Placement starts two letter-gaps into the track; with frequency 3 the first letter sits
         // on waypoint 6, and the loop places letters at 6, 12 and 18 (up to frequency * 6).
         int i = frequency * 2;
-        Transform obj_object_background = (Transform) Instantiate (list_object_background [index_object_background], Vector3.zero, Quaternion.identity);
+        Transform obj_object_background = null;
         Transform obj_logo_bg = null;
         Material material_ = null;
         Color color;
@@ -316,6 +316,7 @@ public class dc : MonoBehaviour
             obj_sample_particle.transform.localPosition = Vector3.zero;
             // Waypoints whose name contains "_Non" get no background scenery.
             if (!waypoints [i].name.Contains ("_Non")) {
+                obj_object_background = (Transform) Instantiate (list_object_background [index_object_background], Vector3.zero, Quaternion.identity);
                 obj_object_background.position = points [i].transform.position;
                 // set back background
                 obj_object_background.transform.position += obj_object_background.transform.forward * (-22);
@@ -342,6 +343,14 @@ public class dc : MonoBehaviour
             list_Letter.Add (root_color_letter.transform);
             index_logo_background = 0;
             obj_logo_bg = (Transform) Instantiate (list_logo_background [index_logo_background], Vector3.zero, Quaternion.identity);
+            // The second logo stands at the obstacle's waypoint, as the second background does.
+            if (!IsSample) {
+                obj_logo_bg.position = points [i + frequency].transform.position;
+                obj_logo_bg.parent = points [i + frequency].transform;
+                obj_logo_bg.localRotation = Quaternion.identity;
+                obj_logo_bg.parent = points [i + frequency].transform.parent.parent;
+                obj_logo_bg.Rotate (0, 90, 0);
+            }
             rex = Random.Range (-2, 2);
             if (rex >= 0)
                 rex += limit_random; else
@@ -374,6 +383,7 @@ public class dc : MonoBehaviour
                 list_obstacles.Add (root_color_letter.transform);
             }
             if (!waypoints [i + frequency].name.Contains ("_Non")) {
+                obj_object_background = (Transform) Instantiate (list_object_background [index_object_background], Vector3.zero, Quaternion.identity);
                 obj_object_background.position = points [i + frequency].transform.position;
                 // set back ground
                 obj_object_background.transform.position += obj_object_background.transform.forward * (22);
@@ -423,7 +433,8 @@ public class dc : MonoBehaviour
         // others place obstacles until the count passes 5 and starts again from 0.
         index_appearLetter++;
         Transform obj_object_background = null;
-        Transform obj_logo_bg = (Transform) Instantiate (list_logo_background [index_logo_background], Vector3.zero, Quaternion.identity);
+        // The logo is copied only where it is placed, below.
+        Transform obj_logo_bg = list_logo_background [index_logo_background];
         Material material_ = null;
         Color color;
         // Nothing is placed once index_ reaches the waypoint count.
@@ -500,6 +511,7 @@ public class dc : MonoBehaviour
                 }
 
 
+                obj_logo_bg = (Transform) Instantiate (obj_logo_bg, Vector3.zero, Quaternion.identity);
                 obj_logo_bg.position = points [index_].transform.position;
                 obj_logo_bg.parent = points [index_].transform;
                 obj_logo_bg.localRotation = Quaternion.identity;
@@ -575,6 +587,7 @@ public class dc : MonoBehaviour
                         }
                     }
 
+                    obj_logo_bg = (Transform) Instantiate (obj_logo_bg, Vector3.zero, Quaternion.identity);
                     obj_logo_bg.position = points [index_].transform.position;
                     obj_logo_bg.parent = points [index_].transform;
                     obj_logo_bg.localRotation = Quaternion.identity;

@@ -11,6 +11,15 @@ namespace UnityEngine
 
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 
+	public enum EventType { Repaint = 7 }
+
+	/// <summary>The GUI event OnGUI handles: here OnGUI runs once a frame, as the repaint.</summary>
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
+
 	public class GUIStyleState
 	{
 		public Color textColor = Color.white;
