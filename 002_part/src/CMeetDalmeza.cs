@@ -460,8 +460,8 @@ public class CMeetDalmeza : MonoBehaviour {
     /// compares against the slots filled in this pass only.
     /// </summary>
     public virtual void  resetRandomAnimtion() {
-        bool bl = true;
-        System.Array.Clear(intRandom, 0, intRandom.Length);				
+        bool bl = true;				
+        System.Array.Clear(intRandom, 0, intRandom.Length);
         for(int i = 0; i < intRandom.Length + 1; i++){
             int t = Random.Range(1, intRandom.Length);
             bool flagR = false;
