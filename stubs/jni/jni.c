@@ -1,5 +1,5 @@
 /*
- * Stand-in for the native "jni" library that 001_part/src/JavaVM.cs binds by name. Each of its
+ * Stand-in for the native "jni" library that src/JavaVM.cs binds by name. Each of its
  * five entry points hands on to the JDK's invocation interface (libjvm): the first call that needs
  * a VM takes the one JNI_GetCreatedJavaVMs reports or creates one with JNI_CreateJavaVM, and each
  * returns the status that the VM's own function table returns. The VM runs with -Xrs so that its
