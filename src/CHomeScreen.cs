@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Home screen controller. It draws the buttons with OnGUI, hit-tests FingerGestures touches
@@ -129,25 +128,21 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 		// Stretches the background GUITexture over the whole screen, centred on its transform. For
 		// example, a 1280x720 screen gives an inset of x -640, y -360, width 1280, height 720.
 		// Integer division rounds odd sizes toward zero.
-		int num = -UnityEngine.Screen.width / 2;
 		// Rect is a struct, so each change is made on a copy and assigned back. Setting a field on
 		// the property result would not change the texture.
 		UnityEngine.Rect pixelInset = plane.guiTexture.pixelInset;
-		float num2 = pixelInset.x = num;
-		UnityEngine.Rect rect = plane.guiTexture.pixelInset = pixelInset;
-		int num3 = -UnityEngine.Screen.height / 2;
-		UnityEngine.Rect pixelInset2 = plane.guiTexture.pixelInset;
-		float num4 = pixelInset2.y = num3;
-		UnityEngine.Rect rect2 = plane.guiTexture.pixelInset = pixelInset2;
-		int width = UnityEngine.Screen.width;
-		UnityEngine.Rect pixelInset3 = plane.guiTexture.pixelInset;
-		float num5 = pixelInset3.width = width;
-		UnityEngine.Rect rect3 = plane.guiTexture.pixelInset = pixelInset3;
-		int height = UnityEngine.Screen.height;
-		UnityEngine.Rect pixelInset4 = plane.guiTexture.pixelInset;
-		float num6 = pixelInset4.height = height;
-		UnityEngine.Rect rect4 = plane.guiTexture.pixelInset = pixelInset4;
-		UnityEngine.Debug.Log(RuntimeServices.op_Addition("path android: ", UnityEngine.Application.persistentDataPath));
+		pixelInset.x = -UnityEngine.Screen.width / 2;
+		plane.guiTexture.pixelInset = pixelInset;
+		pixelInset = plane.guiTexture.pixelInset;
+		pixelInset.y = -UnityEngine.Screen.height / 2;
+		plane.guiTexture.pixelInset = pixelInset;
+		pixelInset = plane.guiTexture.pixelInset;
+		pixelInset.width = UnityEngine.Screen.width;
+		plane.guiTexture.pixelInset = pixelInset;
+		pixelInset = plane.guiTexture.pixelInset;
+		pixelInset.height = UnityEngine.Screen.height;
+		plane.guiTexture.pixelInset = pixelInset;
+		UnityEngine.Debug.Log("path android: " + UnityEngine.Application.persistentDataPath);
 		// The purchase component must be on the same GameObject. Every finger handler calls it
 		// without a null check.
 		clsInAppPurchase = (ClsInAppPurchase)(object)((UnityEngine.Component)this).GetComponent("ClsInAppPurchase");
@@ -156,26 +151,26 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 	public virtual System.Collections.IEnumerator initHomeScreen()
 	{
 		buttonStyle = new UnityEngine.GUIStyle();
-		btnDalneliaWorld = (UnityEngine.Texture2D)(object)UnityEngine.Resources.Load("GUIresources/HomeScreen/play_btn", typeof(UnityEngine.Texture2D));
-		btnDalneliaWorldOver = (UnityEngine.Texture2D)(object)UnityEngine.Resources.Load("GUIresources/HomeScreen/play_btn_over", typeof(UnityEngine.Texture2D));
-		btnRacing = (UnityEngine.Texture2D)(object)UnityEngine.Resources.Load("GUIresources/HomeScreen/rainbow", typeof(UnityEngine.Texture2D));
-		btnRacingOver = (UnityEngine.Texture2D)(object)UnityEngine.Resources.Load("GUIresources/HomeScreen/rainbow_over", typeof(UnityEngine.Texture2D));
-		btnMeetDalmeza = (UnityEngine.Texture2D)(object)UnityEngine.Resources.Load("GUIresources/HomeScreen/meet_the_dalmeza", typeof(UnityEngine.Texture2D));
-		btnMeetDalmezaOver = (UnityEngine.Texture2D)(object)UnityEngine.Resources.Load("GUIresources/HomeScreen/meet_the_dalmeza_over", typeof(UnityEngine.Texture2D));
-		btnParents = (UnityEngine.Texture2D)(object)UnityEngine.Resources.Load("GUIresources/HomeScreen/hey_mom_dad", typeof(UnityEngine.Texture2D));
-		btnParentsOver = (UnityEngine.Texture2D)(object)UnityEngine.Resources.Load("GUIresources/HomeScreen/hey_mom_dad_over", typeof(UnityEngine.Texture2D));
-		btnPurchase = (UnityEngine.Texture2D)(object)UnityEngine.Resources.Load("GUIresources/HomeScreen/purchase_btn", typeof(UnityEngine.Texture2D));
-		btnPurchaseOver = (UnityEngine.Texture2D)(object)UnityEngine.Resources.Load("GUIresources/HomeScreen/purchase_btn_over", typeof(UnityEngine.Texture2D));
-		btnShare = (UnityEngine.Texture2D)(object)UnityEngine.Resources.Load("GUIresources/HomeScreen/sharing_btn", typeof(UnityEngine.Texture2D));
-		btnShareOver = (UnityEngine.Texture2D)(object)UnityEngine.Resources.Load("GUIresources/HomeScreen/sharing_btn_over", typeof(UnityEngine.Texture2D));
-		btnFB = (UnityEngine.Texture2D)(object)UnityEngine.Resources.Load("GUIresources/HomeScreen/fb_btn", typeof(UnityEngine.Texture2D));
-		btnFBOver = (UnityEngine.Texture2D)(object)UnityEngine.Resources.Load("GUIresources/HomeScreen/fb_btn_over", typeof(UnityEngine.Texture2D));
-		btnTwitter = (UnityEngine.Texture2D)(object)UnityEngine.Resources.Load("GUIresources/HomeScreen/tw_btn", typeof(UnityEngine.Texture2D));
-		btnTwitterOver = (UnityEngine.Texture2D)(object)UnityEngine.Resources.Load("GUIresources/HomeScreen/tw_btn_over", typeof(UnityEngine.Texture2D));
-		btnEmail = (UnityEngine.Texture2D)(object)UnityEngine.Resources.Load("GUIresources/HomeScreen/email_btn", typeof(UnityEngine.Texture2D));
-		btnEmailOver = (UnityEngine.Texture2D)(object)UnityEngine.Resources.Load("GUIresources/HomeScreen/email_btn_over", typeof(UnityEngine.Texture2D));
-		bar = (UnityEngine.Texture2D)(object)UnityEngine.Resources.Load("GUIresources/HomeScreen/share_bg", typeof(UnityEngine.Texture2D));
-		clsStoryText = (ClsStoryText)(object)((UnityEngine.Component)this).gameObject.AddComponent("ClsStoryText");
+		btnDalneliaWorld = (UnityEngine.Texture2D)UnityEngine.Resources.Load("GUIresources/HomeScreen/play_btn", typeof(UnityEngine.Texture2D));
+		btnDalneliaWorldOver = (UnityEngine.Texture2D)UnityEngine.Resources.Load("GUIresources/HomeScreen/play_btn_over", typeof(UnityEngine.Texture2D));
+		btnRacing = (UnityEngine.Texture2D)UnityEngine.Resources.Load("GUIresources/HomeScreen/rainbow", typeof(UnityEngine.Texture2D));
+		btnRacingOver = (UnityEngine.Texture2D)UnityEngine.Resources.Load("GUIresources/HomeScreen/rainbow_over", typeof(UnityEngine.Texture2D));
+		btnMeetDalmeza = (UnityEngine.Texture2D)UnityEngine.Resources.Load("GUIresources/HomeScreen/meet_the_dalmeza", typeof(UnityEngine.Texture2D));
+		btnMeetDalmezaOver = (UnityEngine.Texture2D)UnityEngine.Resources.Load("GUIresources/HomeScreen/meet_the_dalmeza_over", typeof(UnityEngine.Texture2D));
+		btnParents = (UnityEngine.Texture2D)UnityEngine.Resources.Load("GUIresources/HomeScreen/hey_mom_dad", typeof(UnityEngine.Texture2D));
+		btnParentsOver = (UnityEngine.Texture2D)UnityEngine.Resources.Load("GUIresources/HomeScreen/hey_mom_dad_over", typeof(UnityEngine.Texture2D));
+		btnPurchase = (UnityEngine.Texture2D)UnityEngine.Resources.Load("GUIresources/HomeScreen/purchase_btn", typeof(UnityEngine.Texture2D));
+		btnPurchaseOver = (UnityEngine.Texture2D)UnityEngine.Resources.Load("GUIresources/HomeScreen/purchase_btn_over", typeof(UnityEngine.Texture2D));
+		btnShare = (UnityEngine.Texture2D)UnityEngine.Resources.Load("GUIresources/HomeScreen/sharing_btn", typeof(UnityEngine.Texture2D));
+		btnShareOver = (UnityEngine.Texture2D)UnityEngine.Resources.Load("GUIresources/HomeScreen/sharing_btn_over", typeof(UnityEngine.Texture2D));
+		btnFB = (UnityEngine.Texture2D)UnityEngine.Resources.Load("GUIresources/HomeScreen/fb_btn", typeof(UnityEngine.Texture2D));
+		btnFBOver = (UnityEngine.Texture2D)UnityEngine.Resources.Load("GUIresources/HomeScreen/fb_btn_over", typeof(UnityEngine.Texture2D));
+		btnTwitter = (UnityEngine.Texture2D)UnityEngine.Resources.Load("GUIresources/HomeScreen/tw_btn", typeof(UnityEngine.Texture2D));
+		btnTwitterOver = (UnityEngine.Texture2D)UnityEngine.Resources.Load("GUIresources/HomeScreen/tw_btn_over", typeof(UnityEngine.Texture2D));
+		btnEmail = (UnityEngine.Texture2D)UnityEngine.Resources.Load("GUIresources/HomeScreen/email_btn", typeof(UnityEngine.Texture2D));
+		btnEmailOver = (UnityEngine.Texture2D)UnityEngine.Resources.Load("GUIresources/HomeScreen/email_btn_over", typeof(UnityEngine.Texture2D));
+		bar = (UnityEngine.Texture2D)UnityEngine.Resources.Load("GUIresources/HomeScreen/share_bg", typeof(UnityEngine.Texture2D));
+		clsStoryText = (ClsStoryText)gameObject.AddComponent("ClsStoryText");
 		// isLoading becomes true only after this wait and the voice start, so the buttons appear
 		// and respond about half a second after the scene opens.
 		yield return new UnityEngine.WaitForSeconds(0.5f);
@@ -245,7 +240,7 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 		{
 			result = false;
 		}
-		else if (UnityEngine.Application.loadedLevelName == "scene3DHomeScreen" && isLoading && (UnityEngine.Object)this != (UnityEngine.Object)null)
+		else if (UnityEngine.Application.loadedLevelName == "scene3DHomeScreen" && isLoading && this != null)
 		{
 			// The purchase overlay gets the touch first. While it is open (isInAppPurchase), the
 			// home buttons ignore every touch.
@@ -329,7 +324,7 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 	public virtual System.Collections.IEnumerator fadeOutText(float delay)
 	{
 		yield return new UnityEngine.WaitForSeconds(delay);
-		if ((UnityEngine.Object)clsStoryText != (UnityEngine.Object)null)
+		if (clsStoryText != null)
 		{
 			clsStoryText.StartCoroutine_Auto(clsStoryText.FadeOutText());
 		}
@@ -346,7 +341,7 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 		{
 			result = false;
 		}
-		else if (UnityEngine.Application.loadedLevelName == "scene3DHomeScreen" && isLoading && (UnityEngine.Object)this != (UnityEngine.Object)null)
+		else if (UnityEngine.Application.loadedLevelName == "scene3DHomeScreen" && isLoading && this != null)
 		{
 			if (clsInAppPurchase.FingerGestures_OnFingerUp(fingerIndex, fingerPos, timeHeldDown))
 			{
@@ -359,13 +354,13 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 			else
 			{
 				UnityEngine.Vector2 vector = new UnityEngine.Vector2(fingerPos.x, (float)UnityEngine.Screen.height - fingerPos.y);
-				object obj = null;
+				UnityEngine.Ray ray;
 				UnityEngine.RaycastHit hitInfo = default(UnityEngine.RaycastHit);
 				// Assumes a MoveObjParticle object with a MoveParticalHome component exists in the
 				// scene. This lookup runs on every finger up that reaches this point, not only for
 				// the Play button.
-				UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find("MoveObjParticle");
-				MoveParticalHome moveParticalHome = (MoveParticalHome)(object)gameObject.GetComponent("MoveParticalHome");
+				UnityEngine.GameObject moveObjParticle = UnityEngine.GameObject.Find("MoveObjParticle");
+				MoveParticalHome moveParticalHome = (MoveParticalHome)moveObjParticle.GetComponent("MoveParticalHome");
 				// Two rays are cast at the Play button's position, within 100 units. The first hit
 				// sets the particle circle centre and the second moves the particle object. If a
 				// ray misses, the old position stays. Setting chooseScreen to 1 then locks further
@@ -373,15 +368,15 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 				if (new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2) + (float)DDetect.X_COOR(192), (float)DDetect.Y_COOR(35), (float)DDetect.Y_COOR(btnDalneliaWorldOver.width), (float)DDetect.Y_COOR(btnDalneliaWorldOver.height)).Contains(vector) && intIndex == BT_WORLD)
 				{
 					intIndex = BT_WORLD;
-					obj = (object)UnityEngine.Camera.main.ScreenPointToRay(new UnityEngine.Vector2((float)(UnityEngine.Screen.width / 2) + (float)DDetect.X_COOR(180) + (float)DDetect.X_COOR(btnDalneliaWorldOver.width) / 2f, (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(25) - (float)DDetect.X_COOR(btnDalneliaWorldOver.height) / 2f));
-					if (UnityEngine.Physics.Raycast((UnityEngine.Ray)obj, out hitInfo, (float)100))
+					ray = UnityEngine.Camera.main.ScreenPointToRay(new UnityEngine.Vector2((float)(UnityEngine.Screen.width / 2) + (float)DDetect.X_COOR(180) + (float)DDetect.X_COOR(btnDalneliaWorldOver.width) / 2f, (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(25) - (float)DDetect.X_COOR(btnDalneliaWorldOver.height) / 2f));
+					if (UnityEngine.Physics.Raycast(ray, out hitInfo, 100f))
 					{
 						moveParticalHome.vCenterCircle = hitInfo.point;
 					}
-					obj = (object)UnityEngine.Camera.main.ScreenPointToRay(new UnityEngine.Vector2((float)(UnityEngine.Screen.width / 2) + (float)DDetect.X_COOR(180) + (float)DDetect.X_COOR(btnDalneliaWorldOver.width), (float)DDetect.Y_COOR(25) + 5.1f * (float)DDetect.X_COOR(btnDalneliaWorldOver.height) / 2f));
-					if (UnityEngine.Physics.Raycast((UnityEngine.Ray)obj, out hitInfo, (float)100))
+					ray = UnityEngine.Camera.main.ScreenPointToRay(new UnityEngine.Vector2((float)(UnityEngine.Screen.width / 2) + (float)DDetect.X_COOR(180) + (float)DDetect.X_COOR(btnDalneliaWorldOver.width), (float)DDetect.Y_COOR(25) + 5.1f * (float)DDetect.X_COOR(btnDalneliaWorldOver.height) / 2f));
+					if (UnityEngine.Physics.Raycast(ray, out hitInfo, 100f))
 					{
-						gameObject.transform.position = hitInfo.point;
+						moveObjParticle.transform.position = hitInfo.point;
 					}
 					moveParticalHome.playCircleParticle();
 					clsStoryText.PlayVoiceEffect("GUIresources/MP3/Effect/006146794_windchime flourish 09");
@@ -435,21 +430,21 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 					{
 						clsStoryText.PlayVoiceButtonEffect();
 						intIndex = -1;
-						((UnityEngine.Component)this).SendMessage("Facebook", (object)string.Empty);
+						SendMessage("Facebook", string.Empty);
 						result = true;
 					}
 					else if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnTwitter.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100) - (float)DDetect.Y_COOR(2 * bar.height / 3), (float)DDetect.X_COOR(btnTwitter.width), (float)DDetect.X_COOR(btnTwitter.height)).Contains(vector) && intIndex == BT_TWITTER && runHeight == bar.height)
 					{
 						clsStoryText.PlayVoiceButtonEffect();
 						intIndex = -1;
-						((UnityEngine.Component)this).SendMessage("Twitter", (object)string.Empty);
+						SendMessage("Twitter", string.Empty);
 						result = true;
 					}
 					else if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnEmail.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100) - (float)DDetect.Y_COOR(bar.height), (float)DDetect.X_COOR(btnEmail.width), (float)DDetect.X_COOR(btnEmail.height)).Contains(vector) && intIndex == BT_EMAIL && runHeight == bar.height)
 					{
 						clsStoryText.PlayVoiceButtonEffect();
 						intIndex = -1;
-						((UnityEngine.Component)this).SendMessage("Email", (object)string.Empty);
+						SendMessage("Email", string.Empty);
 						result = true;
 					}
 					else
@@ -475,7 +470,7 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 	{
 		yield return new UnityEngine.WaitForSeconds(0.3f);
 		// Removes the object named "Mouse Gestures" before the scene change.
-		UnityEngine.Object.Destroy((UnityEngine.Object)UnityEngine.GameObject.Find("Mouse Gestures"));
+		UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("Mouse Gestures"));
 		GUILoading.levelToLoad = "scene3DMeetDalmeza";
 		UnityEngine.Application.LoadLevel("scene3DLoading");
 		destroy();
@@ -492,7 +487,7 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 		{
 			result = false;
 		}
-		else if (UnityEngine.Application.loadedLevelName == "scene3DHomeScreen" && isLoading && (UnityEngine.Object)this != (UnityEngine.Object)null)
+		else if (UnityEngine.Application.loadedLevelName == "scene3DHomeScreen" && isLoading && this != null)
 		{
 			if (clsInAppPurchase.FingerGestures_OnFingerMove(fingerIndex, fingerPos))
 			{
@@ -683,12 +678,12 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 	{
 		if (chooseScreen == 1)
 		{
-			UnityEngine.Object.Destroy((UnityEngine.Object)UnityEngine.GameObject.Find("Mouse Gestures"));
+			UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("Mouse Gestures"));
 			UnityEngine.Application.LoadLevel("scene3DLevel");
 		}
 		else
 		{
-			UnityEngine.Object.Destroy((UnityEngine.Object)UnityEngine.GameObject.Find("Mouse Gestures"));
+			UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("Mouse Gestures"));
 			UnityEngine.Application.LoadLevel("scene3DLevel");
 		}
 	}
