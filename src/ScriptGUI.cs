@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Xml;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using Random = UnityEngine.Random;
 
@@ -64,7 +63,7 @@ public class ScriptGUI : MonoBehaviour
 	public Texture[] list_image_progress_completed;
 	private Texture img_dalnelia_2d;
 	private float x_dalnelia2d;
-	private float witdh_list_image;
+	private float width_list_image;
 	private int amount_marker_completed;
 	private int total_marker;
 	private float timeScene;
@@ -79,15 +78,13 @@ public class ScriptGUI : MonoBehaviour
 	{
 		// Layout is authored for a 1024x768 screen; the ratios scale drawn sizes, e.g. a 2048-wide
 		// screen gives fRatioW = 2.
-		float num = (float) Screen.width + 0f;
-		float num2 = (float) Screen.height + 0f;
-		fRatioW = num / 1024f;
-		fRatioH = num2 / 768f;
+		fRatioW = Screen.width / 1024f;
+		fRatioH = Screen.height / 768f;
 		foreach (Texture texture in list_image_progress)
 		{
 			// Sums each progress image width plus a 2-pixel gap, matching the step used when
 			// drawing, so the bar can be centred.
-			witdh_list_image = (float) (texture.width + 2) + witdh_list_image;
+			width_list_image = texture.width + 2 + width_list_image;
 		}
 
 		distance = 2.6f;
@@ -95,15 +92,12 @@ public class ScriptGUI : MonoBehaviour
 		script_CRGPause = (CRGPause) GetComponent("CRGPause");
 		StartCoroutine_Auto(wait_game());
 		NameScene = Application.loadedLevelName;
-		string a = Application.loadedLevelName;
 		// Timer settings come from a resource named after the loaded scene, e.g.
 		// "RGresources/xml/xml_" plus the scene name.
-		TextAsset textAsset = (TextAsset) Resources.Load(
-			RuntimeServices.op_Addition(RuntimeServices.op_Addition("RGresources/xml/", XML_), a));
+		TextAsset textAsset = (TextAsset) Resources.Load("RGresources/xml/" + XML_ + Application.loadedLevelName);
 		if (textAsset != null)
 		{
-			XmlTextReader xmlTextReader = new XmlTextReader(
-				(TextReader) new StringReader(((TextAsset) textAsset).text));
+			XmlTextReader xmlTextReader = new XmlTextReader(new StringReader(textAsset.text));
 			xmlTextReader.XmlResolver = null;
 			while (xmlTextReader.Read())
 			{
@@ -167,7 +161,7 @@ public class ScriptGUI : MonoBehaviour
 				character_computer.GetComponent<Animation>().Stop();
 			}
 
-			if (GUI.Button(new Rect((float) Screen.width - DDetect.X_COOR(pause_texture.width) - 20f,
+			if (GUI.Button(new Rect(Screen.width - DDetect.X_COOR(pause_texture.width) - 20f,
 				    20f, DDetect.X_COOR(pause_texture.width), DDetect.Y_COOR(pause_texture.height)), string.Empty,
 				    style_))
 			{
@@ -183,7 +177,7 @@ public class ScriptGUI : MonoBehaviour
 			}
 
 			GUI.DrawTexture(
-				new Rect((float) Screen.width - DDetect.X_COOR(pause_texture.width) - 20f, 20f,
+				new Rect(Screen.width - DDetect.X_COOR(pause_texture.width) - 20f, 20f,
 					DDetect.X_COOR(pause_texture.width), DDetect.Y_COOR(pause_texture.height)), pause_texture);
 			// While paused, the paused span is tracked so the countdown resumes where it stopped
 			// instead of jumping ahead.
@@ -208,36 +202,36 @@ public class ScriptGUI : MonoBehaviour
 
 	public new void progress_bar()
 	{
-		if ((UnityEngine.Object) plane_dalnelia2d != (UnityEngine.Object) null)
+		if (plane_dalnelia2d != null)
 		{
 			// Figure offset is proportional to progress, e.g. 3 of 6 markers gives 1.3 of the 2.6
 			// distance; total_marker must be set first or this divides by zero.
-			float num = (float) amount_marker_completed * this.distance / (float) total_marker;
+			float offset = amount_marker_completed * this.distance / total_marker;
 			// Moves only by the change since the last frame, so x_dalnelia2d must always equal the
 			// offset already applied.
-			plane_dalnelia2d.position = plane_dalnelia2d.position - plane_dalnelia2d.right * (num - x_dalnelia2d);
-			x_dalnelia2d = num;
+			plane_dalnelia2d.position = plane_dalnelia2d.position - plane_dalnelia2d.right * (offset - x_dalnelia2d);
+			x_dalnelia2d = offset;
 		}
 
 		// Integer division maps markers to images, e.g. 4 of 8 markers with 5 images gives index
 		// 2; it stays below the array length only while completed does not exceed total.
-		int num2 = amount_marker_completed * ((Array) list_image_progress).Length / total_marker;
-		if (num2 > 0)
+		int index = amount_marker_completed * list_image_progress.Length / total_marker;
+		if (index > 0)
 		{
 			// Swaps in the completed image permanently, so earlier images keep their completed
 			// look.
-			list_image_progress[num2 - 1] = list_image_progress_completed[num2 - 1];
+			list_image_progress[index - 1] = list_image_progress_completed[index - 1];
 		}
 
 		// Integer halving of the screen width drops any odd pixel.
-		float num3 = (float) (Screen.width / 2) - witdh_list_image / 2f * fRatioW;
-		float num4 = 60f * fRatioH;
+		float x = Screen.width / 2 - width_list_image / 2f * fRatioW;
+		float y = 60f * fRatioH;
 		foreach (Texture texture in list_image_progress)
 		{
 			GUI.DrawTexture(
-				new Rect(num3, num4, (float) texture.width * fRatioW,
-					(float) texture.height * fRatioH), texture);
-			num3 += (float) (texture.width + 2) * fRatioW;
+				new Rect(x, y, texture.width * fRatioW,
+					texture.height * fRatioH), texture);
+			x += (texture.width + 2) * fRatioW;
 		}
 	}
 
@@ -288,56 +282,54 @@ public class ScriptGUI : MonoBehaviour
 
 	public new void StatusScene(bool status)
 	{
-		bool flag = true;
-		string text = Application.loadedLevelName;
+		string sceneName = Application.loadedLevelName;
 		// Scene names must end in a single digit; the next level number comes from it, e.g.
 		// "..._3" gives 4, and a non-digit ending throws.
-		int num = int.Parse(text.Substring(text.Length - 1)) + 1;
-		string a = RuntimeServices.op_Addition(
-			RuntimeServices.op_Addition(ScriptGUI.STATUS_, text.Substring(0, text.Length - 1)), (object) num);
+		int nextLevel = int.Parse(sceneName.Substring(sceneName.Length - 1)) + 1;
+		string statusName = ScriptGUI.STATUS_ + sceneName.Substring(0, sceneName.Length - 1) + nextLevel;
 		// Each next level number unlocks one character and selects the win scene index, which runs
 		// two below it.
-		if (num == 2)
+		if (nextLevel == 2)
 		{
-			if (status == flag)
+			if (status)
 			{
 				intCharacter2 = 1;
 				Script_win.index_Scene = 0;
 			}
 		}
-		else if (num == 3)
+		else if (nextLevel == 3)
 		{
-			if (status == flag)
+			if (status)
 			{
 				intCharacter3 = 1;
 				Script_win.index_Scene = 1;
 			}
 		}
-		else if (num == 4)
+		else if (nextLevel == 4)
 		{
-			if (status == flag)
+			if (status)
 			{
 				intCharacter4 = 1;
 				Script_win.index_Scene = 2;
 			}
 		}
-		else if (num == 5)
+		else if (nextLevel == 5)
 		{
-			if (status == flag)
+			if (status)
 			{
 				intCharacter5 = 1;
 				Script_win.index_Scene = 3;
 			}
 		}
-		else if (num == 6)
+		else if (nextLevel == 6)
 		{
-			if (status == flag)
+			if (status)
 			{
 				intCharacter6 = 1;
 				Script_win.index_Scene = 4;
 			}
 		}
-		else if (num == 7 && status == flag)
+		else if (nextLevel == 7 && status)
 		{
 			intCharacter7 = 1;
 			Script_win.index_Scene = 5;
@@ -348,13 +340,10 @@ public class ScriptGUI : MonoBehaviour
 			return;
 		}
 
-		string fileName = RuntimeServices.op_Addition(
-			RuntimeServices.op_Addition(
-				RuntimeServices.op_Addition(Application.dataPath, "/resources/RGresources/Xml/"),
-				a), ".xml");
+		string fileName = Application.dataPath + "/resources/RGresources/Xml/" + statusName + ".xml";
 		// Completion is saved only when the Xml folder exists under the data path; otherwise
 		// nothing is written.
-		if (!Directory.Exists(RuntimeServices.op_Addition(Application.dataPath, "/resources/RGresources/Xml")))
+		if (!Directory.Exists(Application.dataPath + "/resources/RGresources/Xml"))
 		{
 			return;
 		}
@@ -364,23 +353,22 @@ public class ScriptGUI : MonoBehaviour
 		XmlElement documentElement = xmlDocument.DocumentElement;
 		XmlElement xmlElement = xmlDocument.CreateElement("Status");
 		// Writes the boolean as text, so the saved value is "True" here.
-		CreateAttribute("Completed",
-			RuntimeServices.op_Addition((object) status, string.Empty), xmlElement, xmlDocument);
+		CreateAttribute("Completed", status + string.Empty, xmlElement, xmlDocument);
 		documentElement.AppendChild(xmlElement);
 		xmlDocument.Save(fileName);
 	}
 
-	public new void CreateAttribute(string namee, string vall, XmlElement parthisto, XmlDocument doc)
+	public new void CreateAttribute(string name, string value, XmlElement element, XmlDocument doc)
 	{
 		// Empty names or values and null nodes are ignored silently.
-		if (namee == string.Empty || vall == string.Empty || parthisto == null || doc == null)
+		if (name == string.Empty || value == string.Empty || element == null || doc == null)
 		{
 			return;
 		}
 
-		XmlAttribute xmlAttribute = doc.CreateAttribute(namee);
-		xmlAttribute.Value = vall;
-		parthisto.Attributes.Append(xmlAttribute);
+		XmlAttribute xmlAttribute = doc.CreateAttribute(name);
+		xmlAttribute.Value = value;
+		element.Attributes.Append(xmlAttribute);
 	}
 
 	public new void update_marker_completed(int i)
