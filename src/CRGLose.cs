@@ -41,12 +41,12 @@ public class CRGLose : MonoBehaviour
 	
 	public CRGLose() 
 	{
-		intIndex = (int) (-1);
+		intIndex = -1;
 		BT_GETMORE = 1;
 		BT_HOME = 2;
 		// Camera z step per frame. Update flips it between +0.05 and -0.005, so the camera moves
 		// out quickly and drifts back slowly.
-		zoom = (float) 0.05;
+		zoom = 0.05f;
 	}
 	
 	public virtual IEnumerator Start()
@@ -65,23 +65,23 @@ public class CRGLose : MonoBehaviour
 		dalneliaFBX.animation.Stop();
 		clsStoryText = ((ClsStoryText)gameObject.AddComponent("ClsStoryText"));
 		guitexture = ((GUITexture)gameObject.AddComponent(typeof(GUITexture)));
-		guitexture.transform.localPosition = new Vector3((float)0, (float)0, (float)0);
-		guiTexture.pixelInset = new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height);
+		guitexture.transform.localPosition = Vector3.zero;
+		guiTexture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
 		Color color = guitexture.color;
-		color.a = (float)0;
+		color.a = 0;
 		guitexture.color = color;
 		// This is set before the waits, so input is really held back by floatAlphaButton, which
 		// stays 0 until the overlay fade finishes.
 		isLoading = true;
 		// Timeline: animation starts at 0.2 s, sound at 1.2 s, and the overlay fade at about 6.2
 		// s.
-		yield return new WaitForSeconds((float)0.2);
+		yield return new WaitForSeconds(0.2f);
 		dalneliaFBX.animation.wrapMode = WrapMode.Loop;
 		dalneliaFBX.animation.Play();
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		clsStoryText.PlayVoice("GUIresources/MP3/Effect/Game Over FX");
-		yield return new WaitForSeconds((float)5);
-		intStatusFade = (int)1;
+		yield return new WaitForSeconds(5);
+		intStatusFade = 1;
 	}
 	
 	public virtual void  Update()
@@ -89,42 +89,42 @@ public class CRGLose : MonoBehaviour
 		// Input.mousePosition has its origin at the bottom left, while GUI rects use the top left,
 		// so y is flipped.
 		vector2MoveOver = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
-		if (intStatusFade == (int)1)
+		if (intStatusFade == 1)
 		{
 			// Alpha rises 0.01 per frame and stops once it passes 0.5, about 51 frames. The step
 			// is per frame, so the fade length depends on frame rate.
-			if (!(guitexture.color.a > (float)0.5))
+			if (!(guitexture.color.a > 0.5f))
 			{
 				Color color = guitexture.color;
-				color.a = guitexture.color.a + ((float)0.01);
+				color.a = guitexture.color.a + 0.01f;
 				guitexture.color = color;
 			}
 			else
 			{
 				// A nonzero value starts the button fade below. State 4 stops this branch from
 				// running again.
-				floatAlphaButton = (float)0.01;
-				intStatusFade = (int)4;
+				floatAlphaButton = 0.01f;
+				intStatusFade = 4;
 				UnityEngine.Object.Destroy(dalneliaFBX);
 			}
 		}
 		// It goes up 0.02 per frame from 0.01 until it passes 1, about 50 frames. The handlers
 		// ignore touches until it is at least 1.
-		if (!(floatAlphaButton <= 0) && !(floatAlphaButton > (float)1))
+		if (!(floatAlphaButton <= 0) && !(floatAlphaButton > 1))
 		{
-			floatAlphaButton += (float)0.02;
+			floatAlphaButton += 0.02f;
 		}
 		// At z >= 0.604 the step turns to -0.005. At z <= 0 it turns to +0.05. Between the two,
 		// the current direction is kept.
-		if (!(((UnityEngine.Component)Camera.mainCamera).gameObject.transform.localPosition.z < (float)0.604))
+		if (!(Camera.mainCamera.gameObject.transform.localPosition.z < 0.604f))
 		{
-			zoom = (float) -0.005;
+			zoom = -0.005f;
 		}
-		else if (!(((UnityEngine.Component)Camera.mainCamera).gameObject.transform.localPosition.z > (float)0))
+		else if (!(Camera.mainCamera.gameObject.transform.localPosition.z > 0))
 		{
-			zoom = (float)0.05;
+			zoom = 0.05f;
 		}
-		((UnityEngine.Component)Camera.mainCamera).gameObject.transform.localPosition = new Vector3((float)0, (float)0, ((UnityEngine.Component)Camera.mainCamera).gameObject.transform.localPosition.z + zoom);
+		Camera.mainCamera.gameObject.transform.localPosition = new Vector3(0, 0, Camera.mainCamera.gameObject.transform.localPosition.z + zoom);
 	}
 	
 	public virtual void  OnEnable()
@@ -152,7 +152,7 @@ public class CRGLose : MonoBehaviour
 	public virtual bool FingerGestures_OnFingerDown(int fingerIndex, Vector2 fingerPos)
 	{
 		bool result;
-		if (Application.loadedLevelName == "scene3DRGLose" && isLoading == true && this != null && !(floatAlphaButton < (float)1))
+		if (Application.loadedLevelName == "scene3DRGLose" && isLoading == true && this != null && !(floatAlphaButton < 1))
 		{
 			// Same y flip as in Update. The hit rects below must match the ones drawn in OnGUI.
 			vector2MoveOver = new Vector2(fingerPos.x, Screen.height - fingerPos.y);
@@ -160,14 +160,14 @@ public class CRGLose : MonoBehaviour
 			// to h/2+2H, Home h/2+2.5H to h/2+3.5H. For H=100, gaps of 50 px separate them.
 			if (new Rect((Screen.width - DDetect.X_COOR(btnReplayOver.width)) / 2, Screen.height / 2 - DDetect.X_COOR(btnReplayOver.height) / 2, DDetect.X_COOR(btnReplayOver.width), DDetect.X_COOR(btnReplayOver.height)).Contains(vector2MoveOver))
 			{
-				intIndex = (int)BT_REPLAY;
+				intIndex = BT_REPLAY;
 				clsStoryText.PlayVoiceButtonEffect();
 				result = true;
 			}
 			else if (new Rect((Screen.width - DDetect.X_COOR(btnGetMoreOver.width)) / 2, Screen.height / 2 + DDetect.X_COOR(btnGetMoreOver.height), DDetect.X_COOR(btnGetMoreOver.width), DDetect.X_COOR(btnGetMoreOver.height)).Contains(vector2MoveOver))
 			{
 				
-				intIndex = (int)BT_GETMORE;
+				intIndex = BT_GETMORE;
 				clsStoryText.PlayVoiceButtonEffect();
 				result = true;
 				
@@ -175,14 +175,14 @@ public class CRGLose : MonoBehaviour
 			else if (new Rect((Screen.width - DDetect.X_COOR(btnBackHomeOver.width)) / 2, (Screen.height / 2) + ((5 * DDetect.X_COOR(btnBackHomeOver.height)) / 2), DDetect.X_COOR(btnBackHomeOver.width), DDetect.X_COOR(btnBackHomeOver.height)).Contains(vector2MoveOver))
 			{
 				
-				intIndex = (int)BT_HOME;
+				intIndex = BT_HOME;
 				clsStoryText.PlayVoiceButtonEffect();
 				result = true;
 				
 			}
 			else
 			{
-				intIndex = (int) (-1);
+				intIndex = -1;
 				if (clsStoryText != null)
 				{
 					clsStoryText.HideText();
@@ -194,7 +194,7 @@ public class CRGLose : MonoBehaviour
 		{
 			result = false;
 		}
-		return (bool)result;
+		return result;
 	}
 	
 	public virtual IEnumerator fadeOutText(float delay)
@@ -213,12 +213,12 @@ public class CRGLose : MonoBehaviour
 	public virtual bool FingerGestures_OnFingerUp(int fingerIndex, Vector2 fingerPos, float timeHeldDown)
 	{
 		bool result;
-		if (Application.loadedLevelName == "scene3DRGLose" && isLoading == true && this != null && !(floatAlphaButton < (float)1))
+		if (Application.loadedLevelName == "scene3DRGLose" && isLoading == true && this != null && !(floatAlphaButton < 1))
 		{
 			vector2MoveOver = new Vector2(fingerPos.x, Screen.height - fingerPos.y);
 			if (new Rect((Screen.width - DDetect.X_COOR(btnReplayOver.width)) / 2, Screen.height / 2 - DDetect.X_COOR(btnReplayOver.height) / 2, DDetect.X_COOR(btnReplayOver.width), DDetect.X_COOR(btnReplayOver.height)).Contains(vector2MoveOver) && intIndex == BT_REPLAY)
 			{
-				intIndex = (int) (-1);
+				intIndex = -1;
 				// Removed before any scene change so it does not carry over into the next scene.
 				UnityEngine.Object.Destroy(GameObject.Find("Mouse Gestures"));
 				// Unpauses and stores the scene to replay, then goes through the loading scene,
@@ -230,21 +230,21 @@ public class CRGLose : MonoBehaviour
 			}
 			else if (new Rect((Screen.width - DDetect.X_COOR(btnGetMoreOver.width)) / 2, Screen.height / 2 + DDetect.X_COOR(btnGetMoreOver.height), DDetect.X_COOR(btnGetMoreOver.width), DDetect.X_COOR(btnGetMoreOver.height)).Contains(vector2MoveOver) && intIndex == BT_GETMORE)
 			{
-				intIndex = (int) (-1);
+				intIndex = -1;
 				UnityEngine.Object.Destroy(GameObject.Find("Mouse Gestures"));
 				Application.LoadLevel("scene3DLevel");
 				result = true;
 			}
 			else if (new Rect((Screen.width - DDetect.X_COOR(btnBackHomeOver.width)) / 2, (Screen.height / 2) + ((5 * DDetect.X_COOR(btnBackHomeOver.height)) / 2), DDetect.X_COOR(btnBackHomeOver.width), DDetect.X_COOR(btnBackHomeOver.height)).Contains(vector2MoveOver) && intIndex == BT_HOME)
 			{
-				intIndex = (int) (-1);
+				intIndex = -1;
 				UnityEngine.Object.Destroy(GameObject.Find("Mouse Gestures"));
 				Application.LoadLevel("scene3DHomeScreen");
 				result = true;
 			}
 			else
 			{
-				intIndex = (int) (-1);
+				intIndex = -1;
 				result = false;
 			}
 		}
@@ -252,7 +252,7 @@ public class CRGLose : MonoBehaviour
 		{
 			result = false;
 		}
-		return (bool)result;
+		return result;
 	}
 	
 	/// <summary>
@@ -263,27 +263,27 @@ public class CRGLose : MonoBehaviour
 	public virtual bool FingerGestures_OnFingerMove(int fingerIndex, Vector2 fingerPos)
 	{
 		bool result;
-		if (Application.loadedLevelName == "scene3DRGLose" && isLoading == true && this != null && !(floatAlphaButton < (float)1))
+		if (Application.loadedLevelName == "scene3DRGLose" && isLoading == true && this != null && !(floatAlphaButton < 1))
 		{
 			vector2MoveOver = new Vector2(fingerPos.x, Screen.height - fingerPos.y);
 			if (new Rect((Screen.width - DDetect.X_COOR(btnReplayOver.width)) / 2, Screen.height / 2 - DDetect.X_COOR(btnReplayOver.height) / 2, DDetect.X_COOR(btnReplayOver.width), DDetect.X_COOR(btnReplayOver.height)).Contains(vector2MoveOver) && intIndex == BT_REPLAY)
 			{
-				intIndex = (int)BT_REPLAY;
+				intIndex = BT_REPLAY;
 				result = true;
 			}
 			else if (new Rect((Screen.width - DDetect.X_COOR(btnGetMoreOver.width)) / 2, Screen.height / 2 + DDetect.X_COOR(btnGetMoreOver.height), DDetect.X_COOR(btnGetMoreOver.width), DDetect.X_COOR(btnGetMoreOver.height)).Contains(vector2MoveOver) && intIndex == BT_GETMORE)
 			{
-				intIndex = (int)BT_GETMORE;
+				intIndex = BT_GETMORE;
 				result = true;
 			}
 			else if (new Rect((Screen.width - DDetect.X_COOR(btnBackHomeOver.width)) / 2, (Screen.height / 2) + ((5 * DDetect.X_COOR(btnBackHomeOver.height)) / 2), DDetect.X_COOR(btnBackHomeOver.width), DDetect.X_COOR(btnBackHomeOver.height)).Contains(vector2MoveOver) && intIndex == BT_HOME)
 			{
-				intIndex = (int)BT_HOME;
+				intIndex = BT_HOME;
 				result = true;
 			}
 			else
 			{
-				intIndex = (int) (-1);
+				intIndex = -1;
 				result = false;
 			}
 		}
@@ -291,7 +291,7 @@ public class CRGLose : MonoBehaviour
 		{
 			result = false;
 		}
-		return (bool)result;
+		return result;
 	}
 	
 	public virtual void  OnMoveCallback(int fingerIndex, Vector2 fingerPos)
@@ -306,7 +306,7 @@ public class CRGLose : MonoBehaviour
 		GUI.DrawTexture(new Rect((Screen.width - DDetect.X_COOR(again.width)) / 2, DDetect.X_COOR(140), DDetect.X_COOR(again.width), DDetect.X_COOR(again.height)), again);
 
 		// Set after the two titles, so only the buttons fade in with floatAlphaButton.
-		GUI.color = new Color((float)1, (float)1, (float)1, floatAlphaButton);
+		GUI.color = new Color(1, 1, 1, floatAlphaButton);
 		//Play Again === BEGIN===
 		if (intIndex == BT_REPLAY)
 		{
