@@ -148,11 +148,6 @@ public class ClsStoryText : MonoBehaviour
 		strText = str.Replace("#", ",");
 		strText = strText.Replace("*", "\"");
 		strText = strText.Replace("\\n", string.Empty + '\n');
-		Font font = (Font)Resources.Load("Chalkboard", typeof(Font));
-		GUIStyle gUIStyle = new GUIStyle();
-		gUIStyle.font = font;
-		gUIStyle.alignment = TextAnchor.MiddleCenter;
-		gUIStyle.fontStyle = FontStyle.Bold;
 		// The bubble size comes from the shadow style, trimmed by 8 and 10 pixels, and is measured
 		// once here rather than every frame.
 		TextWidth = styleLabel2.CalcSize(new GUIContent(strText)).x - 8f;
@@ -169,18 +164,18 @@ public class ClsStoryText : MonoBehaviour
 		// Every piece shares the base y of screen height minus height, minus 80 scaled units,
 		// minus the slide offset intPosY and the caller offset intY. Top pieces sit line_top above
 		// that point and bottom pieces sit at base plus height.
-		GUI.DrawTexture(new Rect(((float)Screen.width - width) / 2f - (float)intX + width + (float)intWidth, (float)Screen.height - height - DDetect.Y_COOR(80f) - (float)intPosY - (float)intY - DDetect.Y_COOR(line_top.height), DDetect.X_COOR(top_right.width), DDetect.Y_COOR(top_right.height)), top_right);
-		GUI.DrawTexture(new Rect(((float)Screen.width - width) / 2f - (float)intX + width + (float)intWidth, (float)Screen.height - height - DDetect.Y_COOR(80f) - (float)intPosY - (float)intY + height, DDetect.X_COOR(bottom_right.width), DDetect.Y_COOR(bottom_right.height)), bottom_right);
-		GUI.DrawTexture(new Rect(((float)Screen.width - width) / 2f - (float)intX - DDetect.X_COOR(centre_left.width), (float)Screen.height - height - DDetect.Y_COOR(80f) - (float)intPosY - (float)intY - DDetect.Y_COOR(line_top.height), DDetect.X_COOR(top_left.width), DDetect.Y_COOR(top_left.height)), top_left);
-		GUI.DrawTexture(new Rect(((float)Screen.width - width) / 2f - (float)intX - DDetect.X_COOR(centre_left.width), (float)Screen.height - height - DDetect.Y_COOR(80f) - (float)intPosY - (float)intY + height, DDetect.X_COOR(bottom_left.width), DDetect.Y_COOR(bottom_left.height)), bottom_left);
-		GUI.DrawTexture(new Rect(((float)Screen.width - width) / 2f - (float)intX - DDetect.X_COOR(centre_left.width), (float)Screen.height - height - DDetect.Y_COOR(80f) - (float)intPosY - (float)intY, DDetect.X_COOR(centre_left.width), height), centre_left);
-		GUI.DrawTexture(new Rect(((float)Screen.width - width) / 2f - (float)intX + width + (float)intWidth, (float)Screen.height - height - DDetect.Y_COOR(80f) - (float)intPosY - (float)intY, DDetect.X_COOR(centre_right.width), height), centre_right);
-		GUI.DrawTexture(new Rect(((float)Screen.width - width) / 2f - (float)intX, (float)Screen.height - height - DDetect.Y_COOR(80f) - (float)intPosY - (float)intY - DDetect.Y_COOR(line_top.height), width + (float)intWidth, DDetect.Y_COOR(line_top.height)), line_top);
-		GUI.DrawTexture(new Rect(((float)Screen.width - width) / 2f - (float)intX, (float)Screen.height - height - DDetect.Y_COOR(80f) - (float)intPosY - (float)intY + height, width + (float)intWidth, DDetect.Y_COOR(line_bottom.height)), line_bottom);
-		GUI.DrawTexture(new Rect(((float)Screen.width - width) / 2f - (float)intX, (float)Screen.height - height - DDetect.Y_COOR(80f) - (float)intPosY - (float)intY, width + (float)intWidth, height), line_centre);
+		GUI.DrawTexture(new Rect((Screen.width - width) / 2f - intX + width + intWidth, Screen.height - height - DDetect.Y_COOR(80f) - intPosY - intY - DDetect.Y_COOR(line_top.height), DDetect.X_COOR(top_right.width), DDetect.Y_COOR(top_right.height)), top_right);
+		GUI.DrawTexture(new Rect((Screen.width - width) / 2f - intX + width + intWidth, Screen.height - height - DDetect.Y_COOR(80f) - intPosY - intY + height, DDetect.X_COOR(bottom_right.width), DDetect.Y_COOR(bottom_right.height)), bottom_right);
+		GUI.DrawTexture(new Rect((Screen.width - width) / 2f - intX - DDetect.X_COOR(centre_left.width), Screen.height - height - DDetect.Y_COOR(80f) - intPosY - intY - DDetect.Y_COOR(line_top.height), DDetect.X_COOR(top_left.width), DDetect.Y_COOR(top_left.height)), top_left);
+		GUI.DrawTexture(new Rect((Screen.width - width) / 2f - intX - DDetect.X_COOR(centre_left.width), Screen.height - height - DDetect.Y_COOR(80f) - intPosY - intY + height, DDetect.X_COOR(bottom_left.width), DDetect.Y_COOR(bottom_left.height)), bottom_left);
+		GUI.DrawTexture(new Rect((Screen.width - width) / 2f - intX - DDetect.X_COOR(centre_left.width), Screen.height - height - DDetect.Y_COOR(80f) - intPosY - intY, DDetect.X_COOR(centre_left.width), height), centre_left);
+		GUI.DrawTexture(new Rect((Screen.width - width) / 2f - intX + width + intWidth, Screen.height - height - DDetect.Y_COOR(80f) - intPosY - intY, DDetect.X_COOR(centre_right.width), height), centre_right);
+		GUI.DrawTexture(new Rect((Screen.width - width) / 2f - intX, Screen.height - height - DDetect.Y_COOR(80f) - intPosY - intY - DDetect.Y_COOR(line_top.height), width + intWidth, DDetect.Y_COOR(line_top.height)), line_top);
+		GUI.DrawTexture(new Rect((Screen.width - width) / 2f - intX, Screen.height - height - DDetect.Y_COOR(80f) - intPosY - intY + height, width + intWidth, DDetect.Y_COOR(line_bottom.height)), line_bottom);
+		GUI.DrawTexture(new Rect((Screen.width - width) / 2f - intX, Screen.height - height - DDetect.Y_COOR(80f) - intPosY - intY, width + intWidth, height), line_centre);
 		// Shadow copy of the label, moved 1 pixel right and 1 scaled unit down.
-		GUI.Label(new Rect(((float)Screen.width - width) / 2f + 1f - (float)intX, (float)Screen.height - height - DDetect.Y_COOR(79f) - (float)intPosY - (float)intY, width, height), strText, styleLabel2);
-		GUI.Label(new Rect(((float)Screen.width - width) / 2f - (float)intX, (float)Screen.height - height - DDetect.Y_COOR(80f) - (float)intPosY - (float)intY, width, height), strText, styleLabel);
+		GUI.Label(new Rect((Screen.width - width) / 2f + 1f - intX, Screen.height - height - DDetect.Y_COOR(79f) - intPosY - intY, width, height), strText, styleLabel2);
+		GUI.Label(new Rect((Screen.width - width) / 2f - intX, Screen.height - height - DDetect.Y_COOR(80f) - intPosY - intY, width, height), strText, styleLabel);
 	}
 
 	public virtual bool OnFingerDown(int fingerIndex, Vector2 fingerPos)
@@ -191,10 +186,10 @@ public class ClsStoryText : MonoBehaviour
 		{
 			return false;
 		}
-		Vector2 vector = new Vector2(fingerPos.x, (float)Screen.height - fingerPos.y);
+		Vector2 tmpFingerPos = new Vector2(fingerPos.x, Screen.height - fingerPos.y);
 		// Closing is allowed only once the fade-in has reached full alpha. TextWidth and TextHeight
 		// are already in pixels, as showTextInSize draws them.
-		if (strText != string.Empty && floatAlpha >= 1f && new Rect((float)(Screen.width / 2) - TextWidth / 2f - DDetect.X_COOR(top_left.width) - (float)intX, (float)Screen.height - TextHeight - DDetect.Y_COOR(80f) - (float)intPosY - (float)intY - DDetect.Y_COOR(top_left.height), TextWidth + 2f * DDetect.X_COOR(top_left.width) + 2f * DDetect.X_COOR(centre_left.width), TextHeight + DDetect.Y_COOR(line_top.height) + DDetect.Y_COOR(line_bottom.height)).Contains(vector))
+		if (strText != string.Empty && floatAlpha >= 1f && new Rect(Screen.width / 2 - TextWidth / 2f - DDetect.X_COOR(top_left.width) - intX, Screen.height - TextHeight - DDetect.Y_COOR(80f) - intPosY - intY - DDetect.Y_COOR(top_left.height), TextWidth + 2f * DDetect.X_COOR(top_left.width) + 2f * DDetect.X_COOR(centre_left.width), TextHeight + DDetect.Y_COOR(line_top.height) + DDetect.Y_COOR(line_bottom.height)).Contains(tmpFingerPos))
 		{
 			HideText();
 			StopVoice();
@@ -204,9 +199,8 @@ public class ClsStoryText : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		GUI.depth = deep;
-		if (boolShow == flag && strText != string.Empty)
+		if (boolShow && strText != string.Empty)
 		{
 			// The moment of pausing is stored only once per pause, using keepPause as a latch.
 			if (Time.timeScale == 0f && keepPause == 0)
@@ -229,7 +223,7 @@ public class ClsStoryText : MonoBehaviour
 				// The bubble rises one pixel per GUI event while fading in, up to 35, and sinks
 				// while fading out, down to -2. OnGUI runs several times per frame, so the speed
 				// depends on the event count.
-				if (boolStatusFade == flag)
+				if (boolStatusFade)
 				{
 					if (intPosY < 35)
 					{
@@ -565,20 +559,20 @@ public class ClsStoryText : MonoBehaviour
 		// Fade-in is half the speed of fade-out. With a duration of 0.5, alpha rises 1 per second
 		// (1 s to full) and falls 2 per second (0.5 s). Alpha can overshoot 1 or go below 0 by one
 		// step.
-		float num = 0.5f / floatDuration;
+		float rate = 0.5f / floatDuration;
 		while (floatAlpha < 1f)
 		{
-			floatAlpha += Time.deltaTime * num;
+			floatAlpha += Time.deltaTime * rate;
 			yield return null;
 		}
 	}
 
 	public virtual System.Collections.IEnumerator FadeOut()
 	{
-		float num = 1f / floatDuration;
+		float rate = 1f / floatDuration;
 		while (floatAlpha > 0f)
 		{
-			floatAlpha -= Time.deltaTime * num;
+			floatAlpha -= Time.deltaTime * rate;
 			yield return null;
 		}
 	}
