@@ -5,7 +5,7 @@ using UnityEngine;
 public class AutoGetLetter : MonoBehaviour
 {
 	private Transform player;
-	private bool flag;
+	private bool pulling;
 	private Transform letter;
 
 	public void Start()
@@ -14,7 +14,7 @@ public class AutoGetLetter : MonoBehaviour
 
 	public void Update()
 	{
-		if (flag)
+		if (pulling)
 		{
 			letter.position = UnityEngine.Vector3.Lerp(letter.position, player.position, Time.deltaTime * 10f);
 		}
@@ -24,18 +24,18 @@ public class AutoGetLetter : MonoBehaviour
 	{
 		// Match is by object name, so another object sharing the player's name also stops the
 		// pull.
-		if (((UnityEngine.Object) trig).name.Equals(((UnityEngine.Object) player).name))
+		if (trig.name.Equals(player.name))
 		{
-			flag = false;
+			pulling = false;
 		}
 	}
 
 	public new void StartAutoGetLetter(Transform p, bool f, Transform l)
 	{
-		// flag set true starts pulling the letter toward the player each frame until it touches
+		// f set true starts pulling the letter toward the player each frame until it touches
 		// them.
 		player = p;
-		flag = f;
+		pulling = f;
 		letter = l;
 	}
 

@@ -14,10 +14,8 @@ public class CScalePlane : MonoBehaviour
 	// Use this for initialization
 	public virtual void Start ()
 	{
-		float ws = Screen.width + 0;
-		float hs = Screen.height + 0;
-		fRatioW = (float)ws/1024f;
-		fRatioH = (float)hs/768f;
+		fRatioW = Screen.width/1024f;
+		fRatioH = Screen.height/768f;
 		Vector3 scale = transform.localScale;
 		scale.x *= fRatioW;
 		scale.y *= fRatioH;

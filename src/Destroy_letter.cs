@@ -7,7 +7,7 @@ public class Destroy_letter : MonoBehaviour
 	public void Start()
 	{
 		// The object removes itself as soon as it becomes active.
-		UnityEngine.Object.Destroy((UnityEngine.Object) gameObject);
+		UnityEngine.Object.Destroy(gameObject);
 	}
 
 	public void Update()

@@ -8,7 +8,7 @@ public class effect_letter : MonoBehaviour
 	public void Start()
 	{
 		// Adds a Rigidbody only when absent, so the force below always has a body to act on.
-		if (!(bool) (UnityEngine.Rigidbody) gameObject.GetComponent(typeof(UnityEngine.Rigidbody)))
+		if (!gameObject.GetComponent(typeof(UnityEngine.Rigidbody)))
 		{
 			gameObject.AddComponent(typeof(UnityEngine.Rigidbody));
 		}
@@ -29,7 +29,7 @@ public class effect_letter : MonoBehaviour
 	{
 		// The effect lasts one second before the object is removed.
 		yield return new WaitForSeconds(1f);
-		UnityEngine.Object.Destroy((UnityEngine.Object) gameObject);
+		UnityEngine.Object.Destroy(gameObject);
 	}
 
 	public new void Main()

@@ -18,11 +18,9 @@ public class getPoints : MonoBehaviour
 		arrPoint = GameObject.FindGameObjectsWithTag("marker");
 		arrPoint = SortArray(arrPoint);
 		print(arrPoint.Length);
-		GameObject[] array = arrPoint;
-		int length = array.Length;
 		int i = 0;
-		while (i < length) {
-			array[i].transform.parent = rootPoint;
+		while (i < arrPoint.Length) {
+			arrPoint[i].transform.parent = rootPoint;
 			i++;
 		}
 	}
