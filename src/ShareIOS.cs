@@ -11,7 +11,7 @@ public class ShareIOS : MonoBehaviour {
 	/// The Java classes are created and initialised lazily, once per component, and reused by later
 	/// calls.
 	/// </summary>
-	private AndroidJavaClass inventoryPlug;
+	private AndroidJavaClass facebook;
 	private AndroidJavaClass twitter;
 	private AndroidJavaClass gallery;
 
@@ -52,12 +52,12 @@ public class ShareIOS : MonoBehaviour {
 			_ShareFacebook(data);
 		} else if(Application.platform == RuntimePlatform.Android) {
 			// Shared with FacebookInGame, so whichever runs first performs the single init call.
-			if (inventoryPlug == null) {
-				inventoryPlug = new AndroidJavaClass("net.dalmeza.gkxim.JFacebook");
-				inventoryPlug.CallStatic("init");
+			if (facebook == null) {
+				facebook = new AndroidJavaClass("net.dalmeza.gkxim.JFacebook");
+				facebook.CallStatic("init");
 			}
 
-			inventoryPlug.CallStatic("onFacebookClick");
+			facebook.CallStatic("onFacebookClick");
 			// On Android the menu is re-enabled right after the Java call, without waiting for the
 			// share to finish.
 			this.SendMessage("EnableChooseHome");
@@ -107,11 +107,11 @@ public class ShareIOS : MonoBehaviour {
 			_ShareFacebookInGame(data);
 		} else if(Application.platform == RuntimePlatform.Android) {
 			// Same cached JFacebook class as Facebook, so init runs only once across both methods.
-			if (inventoryPlug == null) {
-				inventoryPlug = new AndroidJavaClass("net.dalmeza.gkxim.JFacebook");
-				inventoryPlug.CallStatic("init");
+			if (facebook == null) {
+				facebook = new AndroidJavaClass("net.dalmeza.gkxim.JFacebook");
+				facebook.CallStatic("init");
 			}
-			inventoryPlug.CallStatic("postImage");
+			facebook.CallStatic("postImage");
 			this.SendMessage("EnableChoose");
 		} else {
 			this.SendMessage("EnableChoose");
