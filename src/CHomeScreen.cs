@@ -208,25 +208,25 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 	}
 
 	/// <summary>
-	/// Every handler added here must be removed in OnDisable through the same Adapt call. Otherwise
+	/// Every handler added here must be removed in OnDisable. Otherwise
 	/// the static FingerGestures events keep calling this object after it is disabled or destroyed.
 	/// </summary>
 	public virtual void OnEnable()
 	{
-		FingerGestures.OnFingerDown += CompilerGenerated.dg.Adapt(FingerGestures_OnFingerDown);
-		FingerGestures.OnFingerUp += CompilerGenerated.di.Adapt(FingerGestures_OnFingerUp);
-		FingerGestures.OnFingerStationary += CompilerGenerated.dk.Adapt(OnMoveCallback);
-		FingerGestures.OnFingerMove += CompilerGenerated.dl.Adapt(FingerGestures_OnFingerMove);
-		FingerGestures.OnFingerDragMove += CompilerGenerated.dm.Adapt(OnMoveCallback);
+		FingerGestures.OnFingerDown += FingerGestures_OnFingerDown;
+		FingerGestures.OnFingerUp += FingerGestures_OnFingerUp;
+		FingerGestures.OnFingerStationary += OnMoveCallback;
+		FingerGestures.OnFingerMove += FingerGestures_OnFingerMove;
+		FingerGestures.OnFingerDragMove += OnMoveCallback;
 	}
 
 	public virtual void OnDisable()
 	{
-		FingerGestures.OnFingerDown -= CompilerGenerated.dg.Adapt(FingerGestures_OnFingerDown);
-		FingerGestures.OnFingerUp -= CompilerGenerated.di.Adapt(FingerGestures_OnFingerUp);
-		FingerGestures.OnFingerStationary -= CompilerGenerated.dk.Adapt(OnMoveCallback);
-		FingerGestures.OnFingerMove -= CompilerGenerated.dl.Adapt(FingerGestures_OnFingerMove);
-		FingerGestures.OnFingerDragMove -= CompilerGenerated.dm.Adapt(OnMoveCallback);
+		FingerGestures.OnFingerDown -= FingerGestures_OnFingerDown;
+		FingerGestures.OnFingerUp -= FingerGestures_OnFingerUp;
+		FingerGestures.OnFingerStationary -= OnMoveCallback;
+		FingerGestures.OnFingerMove -= FingerGestures_OnFingerMove;
+		FingerGestures.OnFingerDragMove -= OnMoveCallback;
 	}
 
 	/// <summary>
