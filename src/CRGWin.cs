@@ -54,7 +54,7 @@ public class CRGWin : MonoBehaviour
 		// it no need the select color in this scene , select in scenen CRGGame.cs
 	bool flag_color = false; // 12 colors
 	bool flag_gender = false; // 2 sex
-	private float witdh_btgender = 0.0f;
+	private float width_btgender = 0.0f;
 
 	/// <summary>
 	/// Runs as a coroutine so the background voice can start half a second after setup.
@@ -129,7 +129,7 @@ public class CRGWin : MonoBehaviour
 			
 			// btnBoy and btnGirl are never assigned here, so this sum is skipped and the width
 			// stays 0.
-			if(btnBoy && btnGirl)witdh_btgender += btnBoy.width + btnGirl.width + 50;
+			if(btnBoy && btnGirl)width_btgender += btnBoy.width + btnGirl.width + 50;
 			
 			// set up arr color
 			btnArrColor = new Texture[4];
