@@ -257,18 +257,18 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 				// Finger positions use screen space with the origin at the bottom, while the GUI
 				// rectangles use the origin at the top. The y value is flipped so one rectangle
 				// serves both drawing and hit-testing.
-				UnityEngine.Vector2 vector = new UnityEngine.Vector2(fingerPos.x, (float)UnityEngine.Screen.height - fingerPos.y);
-				if (new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2) + (float)DDetect.X_COOR(192), (float)DDetect.Y_COOR(35), (float)DDetect.Y_COOR(btnDalneliaWorldOver.width), (float)DDetect.Y_COOR(btnDalneliaWorldOver.height)).Contains(vector))
+				UnityEngine.Vector2 tmpFingerPos = new UnityEngine.Vector2(fingerPos.x, (float)UnityEngine.Screen.height - fingerPos.y);
+				if (new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2) + (float)DDetect.X_COOR(192), (float)DDetect.Y_COOR(35), (float)DDetect.Y_COOR(btnDalneliaWorldOver.width), (float)DDetect.Y_COOR(btnDalneliaWorldOver.height)).Contains(tmpFingerPos))
 				{
 					intIndex = BT_WORLD;
 					result = true;
 				}
-				else if (new UnityEngine.Rect(((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(btnMeetDalmezaOver.width)) / 2f, (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(230), (float)DDetect.X_COOR(btnMeetDalmezaOver.width), (float)DDetect.X_COOR(btnMeetDalmezaOver.height)).Contains(vector))
+				else if (new UnityEngine.Rect(((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(btnMeetDalmezaOver.width)) / 2f, (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(230), (float)DDetect.X_COOR(btnMeetDalmezaOver.width), (float)DDetect.X_COOR(btnMeetDalmezaOver.height)).Contains(tmpFingerPos))
 				{
 					intIndex = BT_MEET;
 					result = true;
 				}
-				else if (new UnityEngine.Rect(((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(btnParentsOver.width)) / 2f, (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(130), (float)DDetect.X_COOR(btnParentsOver.width), (float)DDetect.X_COOR(btnParentsOver.height)).Contains(vector))
+				else if (new UnityEngine.Rect(((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(btnParentsOver.width)) / 2f, (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(130), (float)DDetect.X_COOR(btnParentsOver.width), (float)DDetect.X_COOR(btnParentsOver.height)).Contains(tmpFingerPos))
 				{
 					intIndex = BT_PARENTS;
 					result = true;
@@ -280,28 +280,28 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 					// hidden.
 					if (CLoadingPage.iUnlock == 0)
 					{
-						if (new UnityEngine.Rect((float)DDetect.X_COOR(20), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100), (float)DDetect.X_COOR(btnPurchase.width), (float)DDetect.X_COOR(btnPurchase.height)).Contains(vector))
+						if (new UnityEngine.Rect((float)DDetect.X_COOR(20), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100), (float)DDetect.X_COOR(btnPurchase.width), (float)DDetect.X_COOR(btnPurchase.height)).Contains(tmpFingerPos))
 						{
 							intIndex = BT_PURCHASE;
 							return true;
 						}
 					}
-					if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnShare.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100), (float)DDetect.X_COOR(btnShare.width), (float)DDetect.X_COOR(btnShare.height)).Contains(vector))
+					if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnShare.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100), (float)DDetect.X_COOR(btnShare.width), (float)DDetect.X_COOR(btnShare.height)).Contains(tmpFingerPos))
 					{
 						intIndex = BT_SHARE;
 						result = true;
 					}
-					else if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnFB.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100) - (float)DDetect.Y_COOR(bar.height / 3), (float)DDetect.X_COOR(btnFB.width), (float)DDetect.X_COOR(btnFB.height)).Contains(vector) && runHeight == bar.height)
+					else if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnFB.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100) - (float)DDetect.Y_COOR(bar.height / 3), (float)DDetect.X_COOR(btnFB.width), (float)DDetect.X_COOR(btnFB.height)).Contains(tmpFingerPos) && runHeight == bar.height)
 					{
 						intIndex = BT_FB;
 						result = true;
 					}
-					else if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnTwitter.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100) - (float)DDetect.Y_COOR(2 * bar.height / 3), (float)DDetect.X_COOR(btnTwitter.width), (float)DDetect.X_COOR(btnTwitter.height)).Contains(vector) && runHeight == bar.height)
+					else if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnTwitter.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100) - (float)DDetect.Y_COOR(2 * bar.height / 3), (float)DDetect.X_COOR(btnTwitter.width), (float)DDetect.X_COOR(btnTwitter.height)).Contains(tmpFingerPos) && runHeight == bar.height)
 					{
 						intIndex = BT_TWITTER;
 						result = true;
 					}
-					else if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnEmail.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100) - (float)DDetect.Y_COOR(bar.height), (float)DDetect.X_COOR(btnEmail.width), (float)DDetect.X_COOR(btnEmail.height)).Contains(vector) && runHeight == bar.height)
+					else if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnEmail.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100) - (float)DDetect.Y_COOR(bar.height), (float)DDetect.X_COOR(btnEmail.width), (float)DDetect.X_COOR(btnEmail.height)).Contains(tmpFingerPos) && runHeight == bar.height)
 					{
 						intIndex = BT_EMAIL;
 						result = true;
@@ -353,7 +353,7 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 			}
 			else
 			{
-				UnityEngine.Vector2 vector = new UnityEngine.Vector2(fingerPos.x, (float)UnityEngine.Screen.height - fingerPos.y);
+				UnityEngine.Vector2 tmpFingerPos = new UnityEngine.Vector2(fingerPos.x, (float)UnityEngine.Screen.height - fingerPos.y);
 				UnityEngine.Ray ray;
 				UnityEngine.RaycastHit hitInfo = default(UnityEngine.RaycastHit);
 				// Assumes a MoveObjParticle object with a MoveParticalHome component exists in the
@@ -365,7 +365,7 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 				// sets the particle circle centre and the second moves the particle object. If a
 				// ray misses, the old position stays. Setting chooseScreen to 1 then locks further
 				// input.
-				if (new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2) + (float)DDetect.X_COOR(192), (float)DDetect.Y_COOR(35), (float)DDetect.Y_COOR(btnDalneliaWorldOver.width), (float)DDetect.Y_COOR(btnDalneliaWorldOver.height)).Contains(vector) && intIndex == BT_WORLD)
+				if (new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2) + (float)DDetect.X_COOR(192), (float)DDetect.Y_COOR(35), (float)DDetect.Y_COOR(btnDalneliaWorldOver.width), (float)DDetect.Y_COOR(btnDalneliaWorldOver.height)).Contains(tmpFingerPos) && intIndex == BT_WORLD)
 				{
 					intIndex = BT_WORLD;
 					ray = UnityEngine.Camera.main.ScreenPointToRay(new UnityEngine.Vector2((float)(UnityEngine.Screen.width / 2) + (float)DDetect.X_COOR(180) + (float)DDetect.X_COOR(btnDalneliaWorldOver.width) / 2f, (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(25) - (float)DDetect.X_COOR(btnDalneliaWorldOver.height) / 2f));
@@ -383,7 +383,7 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 					chooseScreen = 1;
 					result = true;
 				}
-				else if (new UnityEngine.Rect(((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(btnMeetDalmezaOver.width)) / 2f, (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(230), (float)DDetect.X_COOR(btnMeetDalmezaOver.width), (float)DDetect.X_COOR(btnMeetDalmezaOver.height)).Contains(vector) && intIndex == BT_MEET)
+				else if (new UnityEngine.Rect(((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(btnMeetDalmezaOver.width)) / 2f, (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(230), (float)DDetect.X_COOR(btnMeetDalmezaOver.width), (float)DDetect.X_COOR(btnMeetDalmezaOver.height)).Contains(tmpFingerPos) && intIndex == BT_MEET)
 				{
 					intIndex = BT_MEET;
 					chooseScreen = 3;
@@ -391,7 +391,7 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 					StartCoroutine_Auto(meetDalmeza());
 					result = true;
 				}
-				else if (new UnityEngine.Rect(((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(btnParentsOver.width)) / 2f, (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(130), (float)DDetect.X_COOR(btnParentsOver.width), (float)DDetect.X_COOR(btnParentsOver.height)).Contains(vector) && intIndex == BT_PARENTS)
+				else if (new UnityEngine.Rect(((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(btnParentsOver.width)) / 2f, (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(130), (float)DDetect.X_COOR(btnParentsOver.width), (float)DDetect.X_COOR(btnParentsOver.height)).Contains(tmpFingerPos) && intIndex == BT_PARENTS)
 				{
 					intIndex = BT_PARENTS;
 					clsStoryText.PlayVoiceButtonEffect();
@@ -407,7 +407,7 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 				{
 					if (CLoadingPage.iUnlock == 0)
 					{
-						if (new UnityEngine.Rect((float)DDetect.X_COOR(20), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100), (float)DDetect.X_COOR(btnPurchase.width), (float)DDetect.X_COOR(btnPurchase.height)).Contains(vector) && intIndex == BT_PURCHASE)
+						if (new UnityEngine.Rect((float)DDetect.X_COOR(20), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100), (float)DDetect.X_COOR(btnPurchase.width), (float)DDetect.X_COOR(btnPurchase.height)).Contains(tmpFingerPos) && intIndex == BT_PURCHASE)
 						{
 							clsStoryText.PlayVoiceButtonEffect();
 							// Opens the purchase overlay. From here on the checks of
@@ -417,7 +417,7 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 							return true;
 						}
 					}
-					if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnShare.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100), (float)DDetect.X_COOR(btnShare.width), (float)DDetect.X_COOR(btnShare.height)).Contains(vector) && intIndex == BT_SHARE)
+					if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnShare.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100), (float)DDetect.X_COOR(btnShare.width), (float)DDetect.X_COOR(btnShare.height)).Contains(tmpFingerPos) && intIndex == BT_SHARE)
 					{
 						clsStoryText.PlayVoiceButtonEffect();
 						intIndex = -1;
@@ -426,21 +426,21 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 						boolShare = !boolShare;
 						result = true;
 					}
-					else if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnFB.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100) - (float)DDetect.Y_COOR(bar.height / 3), (float)DDetect.X_COOR(btnFB.width), (float)DDetect.X_COOR(btnFB.height)).Contains(vector) && intIndex == BT_FB && runHeight == bar.height)
+					else if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnFB.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100) - (float)DDetect.Y_COOR(bar.height / 3), (float)DDetect.X_COOR(btnFB.width), (float)DDetect.X_COOR(btnFB.height)).Contains(tmpFingerPos) && intIndex == BT_FB && runHeight == bar.height)
 					{
 						clsStoryText.PlayVoiceButtonEffect();
 						intIndex = -1;
 						SendMessage("Facebook", string.Empty);
 						result = true;
 					}
-					else if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnTwitter.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100) - (float)DDetect.Y_COOR(2 * bar.height / 3), (float)DDetect.X_COOR(btnTwitter.width), (float)DDetect.X_COOR(btnTwitter.height)).Contains(vector) && intIndex == BT_TWITTER && runHeight == bar.height)
+					else if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnTwitter.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100) - (float)DDetect.Y_COOR(2 * bar.height / 3), (float)DDetect.X_COOR(btnTwitter.width), (float)DDetect.X_COOR(btnTwitter.height)).Contains(tmpFingerPos) && intIndex == BT_TWITTER && runHeight == bar.height)
 					{
 						clsStoryText.PlayVoiceButtonEffect();
 						intIndex = -1;
 						SendMessage("Twitter", string.Empty);
 						result = true;
 					}
-					else if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnEmail.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100) - (float)DDetect.Y_COOR(bar.height), (float)DDetect.X_COOR(btnEmail.width), (float)DDetect.X_COOR(btnEmail.height)).Contains(vector) && intIndex == BT_EMAIL && runHeight == bar.height)
+					else if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnEmail.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100) - (float)DDetect.Y_COOR(bar.height), (float)DDetect.X_COOR(btnEmail.width), (float)DDetect.X_COOR(btnEmail.height)).Contains(tmpFingerPos) && intIndex == BT_EMAIL && runHeight == bar.height)
 					{
 						clsStoryText.PlayVoiceButtonEffect();
 						intIndex = -1;
@@ -499,18 +499,18 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 			}
 			else
 			{
-				UnityEngine.Vector2 vector = new UnityEngine.Vector2(fingerPos.x, (float)UnityEngine.Screen.height - fingerPos.y);
-				if (new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2) + (float)DDetect.X_COOR(192), (float)DDetect.Y_COOR(35), (float)DDetect.Y_COOR(btnDalneliaWorldOver.width), (float)DDetect.Y_COOR(btnDalneliaWorldOver.height)).Contains(vector) && intIndex == BT_WORLD)
+				UnityEngine.Vector2 tmpFingerPos = new UnityEngine.Vector2(fingerPos.x, (float)UnityEngine.Screen.height - fingerPos.y);
+				if (new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2) + (float)DDetect.X_COOR(192), (float)DDetect.Y_COOR(35), (float)DDetect.Y_COOR(btnDalneliaWorldOver.width), (float)DDetect.Y_COOR(btnDalneliaWorldOver.height)).Contains(tmpFingerPos) && intIndex == BT_WORLD)
 				{
 					intIndex = BT_WORLD;
 					result = true;
 				}
-				else if (new UnityEngine.Rect(((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(btnMeetDalmezaOver.width)) / 2f, (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(230), (float)DDetect.X_COOR(btnMeetDalmezaOver.width), (float)DDetect.X_COOR(btnMeetDalmezaOver.height)).Contains(vector) && intIndex == BT_MEET)
+				else if (new UnityEngine.Rect(((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(btnMeetDalmezaOver.width)) / 2f, (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(230), (float)DDetect.X_COOR(btnMeetDalmezaOver.width), (float)DDetect.X_COOR(btnMeetDalmezaOver.height)).Contains(tmpFingerPos) && intIndex == BT_MEET)
 				{
 					intIndex = BT_MEET;
 					result = true;
 				}
-				else if (new UnityEngine.Rect(((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(btnParentsOver.width)) / 2f, (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(130), (float)DDetect.X_COOR(btnParentsOver.width), (float)DDetect.X_COOR(btnParentsOver.height)).Contains(vector) && intIndex == BT_PARENTS)
+				else if (new UnityEngine.Rect(((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(btnParentsOver.width)) / 2f, (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(130), (float)DDetect.X_COOR(btnParentsOver.width), (float)DDetect.X_COOR(btnParentsOver.height)).Contains(tmpFingerPos) && intIndex == BT_PARENTS)
 				{
 					intIndex = BT_PARENTS;
 					result = true;
@@ -519,28 +519,28 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 				{
 					if (CLoadingPage.iUnlock == 0)
 					{
-						if (new UnityEngine.Rect((float)DDetect.X_COOR(20), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100), (float)DDetect.X_COOR(btnPurchase.width), (float)DDetect.X_COOR(btnPurchase.height)).Contains(vector) && intIndex == BT_PURCHASE)
+						if (new UnityEngine.Rect((float)DDetect.X_COOR(20), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100), (float)DDetect.X_COOR(btnPurchase.width), (float)DDetect.X_COOR(btnPurchase.height)).Contains(tmpFingerPos) && intIndex == BT_PURCHASE)
 						{
 							intIndex = BT_PURCHASE;
 							return true;
 						}
 					}
-					if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnShare.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100), (float)DDetect.X_COOR(btnShare.width), (float)DDetect.X_COOR(btnShare.height)).Contains(vector) && intIndex == BT_SHARE)
+					if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnShare.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100), (float)DDetect.X_COOR(btnShare.width), (float)DDetect.X_COOR(btnShare.height)).Contains(tmpFingerPos) && intIndex == BT_SHARE)
 					{
 						intIndex = BT_SHARE;
 						result = true;
 					}
-					else if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnFB.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100) - (float)DDetect.Y_COOR(bar.height / 3), (float)DDetect.X_COOR(btnFB.width), (float)DDetect.X_COOR(btnFB.height)).Contains(vector) && intIndex == BT_FB && runHeight == bar.height)
+					else if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnFB.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100) - (float)DDetect.Y_COOR(bar.height / 3), (float)DDetect.X_COOR(btnFB.width), (float)DDetect.X_COOR(btnFB.height)).Contains(tmpFingerPos) && intIndex == BT_FB && runHeight == bar.height)
 					{
 						intIndex = BT_FB;
 						result = true;
 					}
-					else if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnTwitter.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100) - (float)DDetect.Y_COOR(2 * bar.height / 3), (float)DDetect.X_COOR(btnTwitter.width), (float)DDetect.X_COOR(btnTwitter.height)).Contains(vector) && intIndex == BT_TWITTER && runHeight == bar.height)
+					else if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnTwitter.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100) - (float)DDetect.Y_COOR(2 * bar.height / 3), (float)DDetect.X_COOR(btnTwitter.width), (float)DDetect.X_COOR(btnTwitter.height)).Contains(tmpFingerPos) && intIndex == BT_TWITTER && runHeight == bar.height)
 					{
 						intIndex = BT_TWITTER;
 						result = true;
 					}
-					else if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnEmail.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100) - (float)DDetect.Y_COOR(bar.height), (float)DDetect.X_COOR(btnEmail.width), (float)DDetect.X_COOR(btnEmail.height)).Contains(vector) && intIndex == BT_EMAIL && runHeight == bar.height)
+					else if (new UnityEngine.Rect((float)UnityEngine.Screen.width - (float)DDetect.X_COOR(20) - (float)DDetect.X_COOR(btnEmail.width), (float)UnityEngine.Screen.height - (float)DDetect.Y_COOR(100) - (float)DDetect.Y_COOR(bar.height), (float)DDetect.X_COOR(btnEmail.width), (float)DDetect.X_COOR(btnEmail.height)).Contains(tmpFingerPos) && intIndex == BT_EMAIL && runHeight == bar.height)
 					{
 						intIndex = BT_EMAIL;
 						result = true;
