@@ -48,7 +48,7 @@ public class dc : MonoBehaviour
     private GameObject temp_Object_obstacles;
     private Material temp_Material;
     private bool finish_level;
-    private bool flag = false;
+    private bool track_built = false;
     private int index_obstacles_shadow = 0;
     private int index_letter_shadow = 0;
     private int index_obstacles = 0;
@@ -70,11 +70,11 @@ public class dc : MonoBehaviour
     {
         script_controlleDalnelia_auto = (ControllDalnelia_auto) character_computer.GetComponent ("ControllDalnelia_auto");
         string pname = Application.loadedLevelName;
-        TextAsset obj = (TextAsset) Resources.Load ("RGresources/xml/" + ScriptGUI.XML_ + pname);
-        int i = 0;
+        TextAsset asset = (TextAsset) Resources.Load ("RGresources/xml/" + ScriptGUI.XML_ + pname);
+        int bad_object = 0;
         XmlTextReader sr;
-        if (obj != null) {
-            sr = new XmlTextReader (new StringReader (obj.text));
+        if (asset != null) {
+            sr = new XmlTextReader (new StringReader (asset.text));
             sr.XmlResolver = null;
             while (sr.Read ()) {
                 if (sr.Name == "Sequence") {
@@ -92,7 +92,7 @@ public class dc : MonoBehaviour
                     frequency = int.Parse (sr.GetAttribute ("distance_between_letter"));
                 }
                 if (sr.Name == "FrequenceAppearObject")
-                    i = int.Parse (sr.GetAttribute ("bad_object"));
+                    bad_object = int.Parse (sr.GetAttribute ("bad_object"));
                 if (sr.Name == "EventHitBadObject")
                     persent_down_speed = int.Parse (sr.GetAttribute ("down_speed"));
             }
@@ -129,7 +129,7 @@ public class dc : MonoBehaviour
         // A higher bad_object value in the XML lowers this offset, which shifts the draw in
         // readXML and createLetter toward list_bad_object entries; a negative offset can produce
         // an index below zero.
-        percent_amount_objects = amount_bad_object - i;
+        percent_amount_objects = amount_bad_object - bad_object;
     }
 
     public virtual void detected_letter (string s)
@@ -166,9 +166,9 @@ public class dc : MonoBehaviour
 
     public virtual void Update ()
     {
-        // flag is set only at the end of readXML, so the lists read below exist before this block
-        // runs.
-        if (flag) {
+        // track_built is set only at the end of readXML, so the lists read below exist before this
+        // block runs.
+        if (track_built) {
             if (index_obstacles_shadow < 0)
                 index_obstacles_shadow = 0;
             float diss = 0;
@@ -399,7 +399,7 @@ public class dc : MonoBehaviour
 
             i += frequency * 2;
         }
-        flag = true;
+        track_built = true;
         // createLetter resumes from this index and adds frequency * 2 before using it, so with
         // frequency 3 the next letter lands on waypoint 27, one gap past the last one placed here.
         index_ = frequency * 7;
