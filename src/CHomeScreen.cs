@@ -128,18 +128,12 @@ public class CHomeScreen : UnityEngine.MonoBehaviour
 		// Stretches the background GUITexture over the whole screen, centred on its transform. For
 		// example, a 1280x720 screen gives an inset of x -640, y -360, width 1280, height 720.
 		// Integer division rounds odd sizes toward zero.
-		// Rect is a struct, so each change is made on a copy and assigned back. Setting a field on
+		// Rect is a struct, so the change is made on a copy and assigned back. Setting a field on
 		// the property result would not change the texture.
 		UnityEngine.Rect pixelInset = plane.guiTexture.pixelInset;
 		pixelInset.x = -UnityEngine.Screen.width / 2;
-		plane.guiTexture.pixelInset = pixelInset;
-		pixelInset = plane.guiTexture.pixelInset;
 		pixelInset.y = -UnityEngine.Screen.height / 2;
-		plane.guiTexture.pixelInset = pixelInset;
-		pixelInset = plane.guiTexture.pixelInset;
 		pixelInset.width = UnityEngine.Screen.width;
-		plane.guiTexture.pixelInset = pixelInset;
-		pixelInset = plane.guiTexture.pixelInset;
 		pixelInset.height = UnityEngine.Screen.height;
 		plane.guiTexture.pixelInset = pixelInset;
 		UnityEngine.Debug.Log("path android: " + UnityEngine.Application.persistentDataPath);
